@@ -1,0 +1,28 @@
+using System.Linq;
+using GALRAREN.ExamEvalTemplate.IBLL;
+using GALRAREN.ExamEvalTemplate.Model;
+using GALRAREN.ExamEvalTemplate.IDAL;
+using GALRAREN.ExamEvalTemplate.ViewModel;
+
+namespace GALRAREN.ExamEvalTemplate.BLL
+{
+    public class ExamTemplateDetailsBll : BaseService<ExamTemplateDetailsEntity>, IExamTemplateDetailsBll
+    {
+
+        public IExamTemplateDataDetailsEntityDal CurrentDal;
+        //加载数据
+        public TemplateDetailsViewModel loadItem(string guid)
+        {
+            string str = guid;
+            ExamTemplateDetailsEntity etde = CurrentDal.LoadItems(s => s.TemplateDetailsId ==str).ToList().First();
+            TemplateDetailsViewModel tvd = new TemplateDetailsViewModel() { AddTime = etde.AddTime.Value, ScorePercent = etde.ScorePercent };
+            return tvd;
+        }
+
+        public override void SetCurrentDal()
+        {
+            MyBaseCurrentDal = DbSession.ExamTemplateDetailsEntityDal;
+            CurrentDal = DbSession.ExamTemplateDetailsEntityDal;
+        }
+    }
+}

@@ -1,0 +1,119 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Data.Entity.ModelConfiguration;
+
+namespace GALRAREN.ExamEvalTemplate.Model
+{
+    public class makesi_tiankongti
+    {
+        int _serial;
+        string _answerRecordId;
+        string _examineeId;
+        string _rightAnswer;
+        string _examineeAnswer;
+        decimal? _finalScore;
+        int? _examineeIsJudgment;
+        string _questionId;
+        string _questionNoOrder;
+        string _optionNoOrder;
+        string _userId;
+        DateTime? _timeStamp;
+        string _reUserId;
+        int? _isReJudge;
+        decimal? _reJudgeScore;
+        decimal? _preScore;
+        int? _IsDeleteAnswerRecord;
+        string _ExamId;
+        public int serial
+        {
+            get { return _serial; }
+            set { _serial = value; }
+        }
+        public string answerRecordId
+        {
+            get { return _answerRecordId; }
+            set { _answerRecordId = value; }
+        }
+        public string examineeId
+        {
+            get { return _examineeId; }
+            set { _examineeId = value; }
+        }
+        public string rightAnswer
+        {
+            get { return _rightAnswer; }
+            set { _rightAnswer = value; }
+        }
+        public string examineeAnswer
+        {
+            get { return _examineeAnswer; }
+            set { _examineeAnswer = value; }
+        }
+        public decimal? finalScore
+        {
+            get { return _finalScore; }
+            set { _finalScore = value; }
+        }
+        public int? examineeIsJudgment
+        {
+            get { return _examineeIsJudgment; }
+            set { _examineeIsJudgment = value; }
+        }
+        public string questionId
+        {
+            get { return _questionId; }
+            set { _questionId = value; }
+        }
+        public string questionNoOrder
+        {
+            get { return _questionNoOrder; }
+            set { _questionNoOrder = value; }
+        }
+        public string optionNoOrder
+        {
+            get { return _optionNoOrder; }
+            set { _optionNoOrder = value; }
+        }
+        public string userId
+        {
+            get { return _userId; }
+            set { _userId = value; }
+        }
+        public DateTime? timeStamp
+        {
+            get { return _timeStamp; }
+            set { _timeStamp = value; }
+        }
+        public string reUserId
+        {
+            get { return _reUserId; }
+            set { _reUserId = value; }
+        }
+        public int? isReJudge
+        {
+            get { return _isReJudge; }
+            set { _isReJudge = value; }
+        }
+        public decimal? reJudgeScore
+        {
+            get { return _reJudgeScore; }
+            set { _reJudgeScore = value; }
+        }
+        public decimal? preScore
+        {
+            get { return _preScore; }
+            set { _preScore = value; }
+        }
+        public int? IsDeleteAnswerRecord
+        {
+            get { return _IsDeleteAnswerRecord; }
+            set { _IsDeleteAnswerRecord = value; }
+        }
+        public string ExamId
+        {
+            get { return _ExamId; }
+            set { _ExamId = value; }
+        }
+    }
+}

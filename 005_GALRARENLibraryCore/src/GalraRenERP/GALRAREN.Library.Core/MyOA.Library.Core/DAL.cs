@@ -1,0 +1,9 @@
+using System.Linq.Expressions;
+
+namespace GALRAREN.Library.Core
+{
+    public interface ICoreDbSession
+    {
+        int SaveChanges();
+    }
+}
