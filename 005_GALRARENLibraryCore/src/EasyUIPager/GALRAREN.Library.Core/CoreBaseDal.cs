@@ -136,7 +136,7 @@ namespace GALRAREN.Library.Core
         public void Update(T entity)
         {
             //对类型模型实体对象进行标记：已修改！
-            MyBaseDbContext.Entry<T>(entity).State = System.Data.EntityState.Modified;
+            MyBaseDbContext.Entry<T>(entity).State = EntityState.Modified;
         }
 
         /// <summary>
@@ -149,7 +149,7 @@ namespace GALRAREN.Library.Core
         public void Update(T entity, params String[] proNames)
         {
             DbEntityEntry ent = MyBaseDbContext.Entry<T>(entity);
-            ent.State = System.Data.EntityState.Unchanged;
+            ent.State = EntityState.Unchanged;
             foreach (string proName in proNames)
             {
                 ent.Property(proName).IsModified = true;
@@ -203,7 +203,7 @@ namespace GALRAREN.Library.Core
         /// </remarks>
         public void Delete(T entity)
         {
-            MyBaseDbContext.Entry<T>(entity).State = System.Data.EntityState.Deleted;
+            MyBaseDbContext.Entry<T>(entity).State = EntityState.Deleted;
         }
 
 

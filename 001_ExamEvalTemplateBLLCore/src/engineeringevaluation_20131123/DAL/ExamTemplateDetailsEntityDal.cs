@@ -1,0 +1,13 @@
+using System.Data.Entity;
+using GALRAREN.ExamEvalTemplate.IDAL;
+using GALRAREN.ExamEvalTemplate.Model;
+
+namespace GALRAREN.ExamEvalTemplate.DAL
+{
+    public class ExamTemplateDetailsEntityDal : BaseDal<ExamTemplateDetailsEntity>, IExamTemplateDataDetailsEntityDal
+    {
+        public ExamTemplateDetailsEntityDal(DbContext dbContext) : base(dbContext)
+        {
+        }
+    }
+}

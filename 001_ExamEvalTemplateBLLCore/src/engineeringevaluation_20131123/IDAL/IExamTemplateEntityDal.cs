@@ -1,0 +1,9 @@
+using GALRAREN.ExamEvalTemplate.Model;
+using GALRAREN.Library.Core;
+
+namespace GALRAREN.ExamEvalTemplate.IDAL
+{
+    public interface IExamTemplateEntityDal : ICoreBaseDal<ExamTemplateEntity>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace GALRAREN.ExamEvalTemplate.Model
+{
+    /// <summary>
+    /// 上下文中的实体集 EvaluationPaperEntity（本部分没有代码读取它的成员）
+    /// </summary>
+    public class EvaluationPaperEntity
+    {
+    }
+}
