@@ -59,6 +59,7 @@ namespace GALRAREN.Library.Core.DynamicTable
 
         public void CreateMySelf()
         {
+            DynamicTableInfoManager.CreateTable(this);
         }
     }
 }

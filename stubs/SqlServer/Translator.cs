@@ -1,0 +1,100 @@
+// Part of the SQL Server stand-in (see Program.cs): the T-SQL that the project's statements and
+// EF's SQL Server SQL use, turned into PostgreSQL. Nothing more is translated.
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace SqlServerStandIn
+{
+    internal static class Translator
+    {
+        private static readonly (Regex, string)[] Words =
+        {
+            (new Regex(@"(^|;\s*)INSERT\s+(?!INTO\b)", RegexOptions.IgnoreCase), "${1}INSERT INTO "),
+            (new Regex(@"(^|;\s*)DELETE\s+(?!FROM\b)", RegexOptions.IgnoreCase), "${1}DELETE FROM "),
+            (new Regex(@"\bCOUNT\s*\(\s*(1|\*)\s*\)", RegexOptions.IgnoreCase), "CAST(COUNT(*) AS int)"),
+            (new Regex(@"\bCOUNT_BIG\s*\(", RegexOptions.IgnoreCase), "COUNT("),
+            (new Regex(@"\bn?varchar\s*\(\s*max\s*\)|\bntext\b", RegexOptions.IgnoreCase), "text"),
+            (new Regex(@"\bvarbinary\s*\(\s*(max|\d+)\s*\)|\bimage\b", RegexOptions.IgnoreCase), "bytea"),
+            (new Regex(@"\bnvarchar\b", RegexOptions.IgnoreCase), "varchar"),
+            (new Regex(@"\bnchar\b", RegexOptions.IgnoreCase), "char"),
+            (new Regex(@"\bdatetime2?\b", RegexOptions.IgnoreCase), "timestamp"),
+            (new Regex(@"\buniqueidentifier\b", RegexOptions.IgnoreCase), "uuid"),
+            (new Regex(@"\btinyint\b", RegexOptions.IgnoreCase), "smallint"),
+            (new Regex(@"\bbit\b", RegexOptions.IgnoreCase), "boolean"),
+            (new Regex(@"\bmoney\b", RegexOptions.IgnoreCase), "numeric(19,4)"),
+            (new Regex(@"\bGETDATE\s*\(\s*\)", RegexOptions.IgnoreCase), "LOCALTIMESTAMP"),
+            (new Regex(@"\bNEWID\s*\(\s*\)", RegexOptions.IgnoreCase), "gen_random_uuid()"),
+        };
+
+        private static readonly Regex Top = new Regex(@"^(\s*SELECT\s+(?:DISTINCT\s+)?)TOP\s*(?:\(\s*(\d+)\s*\)|(\d+))\s*", RegexOptions.IgnoreCase);
+        private static readonly Regex Parameter = new Regex(@"(?<!@)@(\w+)");
+
+        /// <summary>
+        /// Translates one T-SQL statement text. Parameters (@name) become $1, $2 ... in the order of
+        /// <paramref name="parameterNames"/>, which lists them without '@', lower-cased; names not
+        /// listed are added to it.
+        /// </summary>
+        public static string ToPostgres(string tsql, List<string> parameterNames)
+        {
+            StringBuilder code = new StringBuilder();     // text outside literals, with placeholders
+            List<string> literals = new List<string>();
+            int i = 0;
+            while (i < tsql.Length)
+            {
+                char c = tsql[i];
+                if (c == '\'' || ((c == 'N' || c == 'n') && i + 1 < tsql.Length && tsql[i + 1] == '\'' && (i == 0 || !IsWord(tsql[i - 1]))))
+                {
+                    int start = c == '\'' ? i : i + 1;
+                    int end = start + 1;
+                    while (end < tsql.Length && !(tsql[end] == '\'' && (end + 1 >= tsql.Length || tsql[end + 1] != '\''))) end += tsql[end] == '\'' ? 2 : 1;
+                    literals.Add(tsql.Substring(start, Math.Min(end + 1, tsql.Length) - start));
+                    code.Append('\u0001').Append(literals.Count - 1).Append('\u0002');
+                    i = end + 1;
+                }
+                else if (c == '[')
+                {
+                    int end = i + 1;
+                    StringBuilder name = new StringBuilder();
+                    while (end < tsql.Length && !(tsql[end] == ']' && (end + 1 >= tsql.Length || tsql[end + 1] != ']')))
+                    {
+                        name.Append(tsql[end]);
+                        end += tsql[end] == ']' ? 2 : 1;
+                    }
+                    literals.Add("\"" + name.ToString().Replace("\"", "\"\"") + "\"");
+                    code.Append('\u0001').Append(literals.Count - 1).Append('\u0002');
+                    i = end + 1;
+                }
+                else
+                {
+                    code.Append(c);
+                    i++;
+                }
+            }
+
+            string sql = code.ToString();
+            foreach ((Regex pattern, string replacement) in Words) sql = pattern.Replace(sql, replacement);
+            Match top = Top.Match(sql);
+            if (top.Success)
+            {
+                sql = sql.Substring(0, top.Groups[1].Length) + sql.Substring(top.Length).TrimEnd().TrimEnd(';')
+                    + " LIMIT " + (top.Groups[2].Success ? top.Groups[2].Value : top.Groups[3].Value);
+            }
+            sql = Parameter.Replace(sql, m =>
+            {
+                string name = m.Groups[1].Value.ToLowerInvariant();
+                int index = parameterNames.IndexOf(name);
+                if (index < 0)
+                {
+                    parameterNames.Add(name);
+                    index = parameterNames.Count - 1;
+                }
+                return "$" + (index + 1);
+            });
+            return Regex.Replace(sql, "\u0001(\\d+)\u0002", m => literals[int.Parse(m.Groups[1].Value)]);
+        }
+
+        private static bool IsWord(char c) => char.IsLetterOrDigit(c) || c == '_' || c == '@' || c == '#';
+    }
+}
