@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Starts what the back end and its tests use on this machine: memcached on 127.0.0.1:11211,
 # PostgreSQL (Debian's cluster 15/main, with the role and database of the stand-in) and the
-# SQL Server stand-in (stubs/SqlServer) on 127.0.0.1:14330, which loads the model's schema.
+# SQL Server stand-in (stubs/SqlServer) on 127.0.0.1:14330, which first (re)creates the tables of
+# the EF model from its schema (GALRARENExamModel.sql).
 set -euo pipefail
 cd "$(dirname "$0")/.."
 up() { (echo > "/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
@@ -22,6 +23,7 @@ if ! up 14330; then
   dotnet build stubs/SqlServer/SqlServer.csproj -c Release -o stubs/SqlServer/bin/run -v q -nologo
   nohup dotnet stubs/SqlServer/bin/run/SqlServer.dll --port 14330 \
     --postgres "Host=127.0.0.1;Port=5432;Username=galraren;Password=galraren;Database=galraren" \
+    --init 003_GALRARENExamEvalTemplateModel/src/Exam.Model/GALRARENExamModel.sql \
     ${SQLSERVER_STANDIN_ARGS:-} > stubs/SqlServer/bin/standin.log 2>&1 &
   for i in $(seq 60); do up 14330 && break; sleep 1; done
   up 14330 || { cat stubs/SqlServer/bin/standin.log; exit 1; }

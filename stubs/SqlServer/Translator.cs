@@ -13,8 +13,6 @@ namespace SqlServerStandIn
         {
             (new Regex(@"(^|;\s*)INSERT\s+(?!INTO\b)", RegexOptions.IgnoreCase), "${1}INSERT INTO "),
             (new Regex(@"(^|;\s*)DELETE\s+(?!FROM\b)", RegexOptions.IgnoreCase), "${1}DELETE FROM "),
-            (new Regex(@"\bCOUNT\s*\(\s*(1|\*)\s*\)", RegexOptions.IgnoreCase), "CAST(COUNT(*) AS int)"),
-            (new Regex(@"\bCOUNT_BIG\s*\(", RegexOptions.IgnoreCase), "COUNT("),
             (new Regex(@"\bn?varchar\s*\(\s*max\s*\)|\bntext\b", RegexOptions.IgnoreCase), "text"),
             (new Regex(@"\bvarbinary\s*\(\s*(max|\d+)\s*\)|\bimage\b", RegexOptions.IgnoreCase), "bytea"),
             (new Regex(@"\bnvarchar\b", RegexOptions.IgnoreCase), "varchar"),
@@ -28,6 +26,7 @@ namespace SqlServerStandIn
             (new Regex(@"\bNEWID\s*\(\s*\)", RegexOptions.IgnoreCase), "gen_random_uuid()"),
         };
 
+        private static readonly Regex Count = new Regex(@"\bCOUNT(_BIG)?\s*\(", RegexOptions.IgnoreCase);
         private static readonly Regex Top = new Regex(@"^(\s*SELECT\s+(?:DISTINCT\s+)?)TOP\s*(?:\(\s*(\d+)\s*\)|(\d+))\s*", RegexOptions.IgnoreCase);
         private static readonly Regex Parameter = new Regex(@"(?<!@)@(\w+)");
 
@@ -75,6 +74,7 @@ namespace SqlServerStandIn
 
             string sql = code.ToString();
             foreach ((Regex pattern, string replacement) in Words) sql = pattern.Replace(sql, replacement);
+            sql = CountsAsInt(sql);
             Match top = Top.Match(sql);
             if (top.Success)
             {
@@ -93,6 +93,26 @@ namespace SqlServerStandIn
                 return "$" + (index + 1);
             });
             return Regex.Replace(sql, "\u0001(\\d+)\u0002", m => literals[int.Parse(m.Groups[1].Value)]);
+        }
+
+        /// <summary>T-SQL's COUNT is an int (COUNT_BIG a bigint); PostgreSQL's count is a bigint.</summary>
+        private static string CountsAsInt(string sql)
+        {
+            MatchCollection counts = Count.Matches(sql);
+            for (int m = counts.Count - 1; m >= 0; m--)
+            {
+                Match count = counts[m];
+                int depth = 1, end = count.Index + count.Length;
+                while (end < sql.Length && depth > 0)
+                {
+                    if (sql[end] == '(') depth++;
+                    else if (sql[end] == ')') depth--;
+                    end++;
+                }
+                string call = "COUNT(" + sql.Substring(count.Index + count.Length, end - count.Index - count.Length);
+                sql = sql.Substring(0, count.Index) + (count.Groups[1].Success ? call : "CAST(" + call + " AS int)") + sql.Substring(end);
+            }
+            return sql;
         }
 
         private static bool IsWord(char c) => char.IsLetterOrDigit(c) || c == '_' || c == '@' || c == '#';
