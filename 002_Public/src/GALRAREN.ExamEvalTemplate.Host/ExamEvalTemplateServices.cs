@@ -1,0 +1,25 @@
+using GALRAREN.ExamEvalTemplate.BLL;
+using GALRAREN.ExamEvalTemplate.Contracts;
+using GALRAREN.ExamEvalTemplate.IBLL;
+using GALRAREN.ExamEvalTemplate.ViewModel;
+
+namespace GALRAREN.ExamEvalTemplate.Host
+{
+    /// <summary>
+    /// 后端服务：通过业务层实现全部服务契约
+    /// </summary>
+    public class ExamEvalTemplateServices : IExamEvalTemplateServices
+    {
+        public TemplateViewModel LoadItem(string guid)
+        {
+            IExamTemplateBll bll = new ExamTemplateBll();
+            return bll.LoadItem(guid);
+        }
+
+        public TemplateDetailsViewModel loadItem(string guid)
+        {
+            IExamTemplateDetailsBll bll = new ExamTemplateDetailsBll();
+            return bll.loadItem(guid);
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using System;
+using System.ServiceModel;
+using GALRAREN.ExamEvalTemplate.BLL;
+using GALRAREN.ExamEvalTemplate.Contracts;
+using GALRAREN.ExamEvalTemplate.Host;
+using GALRAREN.ExamEvalTemplate.Model;
+using GALRAREN.ExamEvalTemplate.ViewModel;
+using Xunit;
+
+namespace GALRAREN.ExamEvalTemplate.Tests
+{
+    /// <summary>The back end's service, hosted here as its host program does, called through ServiceFactory.</summary>
+    public class ServiceFactoryTests : IDisposable
+    {
+        private readonly ServiceHost host = new ServiceHost(typeof(ExamEvalTemplateServices));
+        private readonly string templateId = Guid.NewGuid().ToString();
+        private readonly string detailsId = Guid.NewGuid().ToString();
+
+        public ServiceFactoryTests()
+        {
+            host.Open();
+            new ExamTemplateBll().Add(new ExamTemplateEntity { TemplateId = templateId, TemplateName = "远程模板", ListenType = "对话", ListenName = "Part A" });
+            new ExamTemplateDetailsBll().Add(new ExamTemplateDetailsEntity { TemplateDetailsId = detailsId, ScorePercent = "40%", AddTime = new DateTime(2014, 1, 2, 3, 4, 5) });
+        }
+
+        public void Dispose()
+        {
+            host.Close();
+        }
+
+        [Fact]
+        public void ClientProxiesReturnTheStoredValues()
+        {
+            TemplateViewModel template = ServiceFactory.GetExamTemplateService().LoadItem(templateId);
+            Assert.Equal("远程模板", template.TemplateName);
+            Assert.Equal("对话", template.ListenType);
+            Assert.Equal("Part A", template.ListenName);
+
+            TemplateDetailsViewModel details = ServiceFactory.GetExamTemplateDetailsService().loadItem(detailsId);
+            Assert.Equal("40%", details.ScorePercent);
+            Assert.Equal(new DateTime(2014, 1, 2, 3, 4, 5), details.AddTime);
+
+            Assert.Equal("Part A", ServiceFactory.Create<IExamTemplateService>().LoadItem(templateId).ListenName);
+            Assert.Equal("40%", ServiceFactory.Create<IExamTemplateDetailsService>("WsHttpBinding_Services").loadItem(detailsId).ScorePercent);
+        }
+
+        [Fact]
+        public void AFaultInTheServiceSurfacesAsTheProxysException()
+        {
+            Exception fault = Assert.Throws<Exception>(() => ServiceFactory.GetExamTemplateService().LoadItem(Guid.NewGuid().ToString()));
+            Assert.StartsWith("WCFExceptionFaultException", fault.Message);
+            Assert.IsAssignableFrom<FaultException>(fault.InnerException);
+        }
+    }
+}
