@@ -284,17 +284,61 @@ namespace iTextSharp.text.pdf
 
         public string FamilyName { get; private set; }
 
-        /// <summary>Loads a TrueType file; a ",N" suffix (index in a collection) is dropped.</summary>
+        /// <summary>
+        /// Loads a TrueType file, or font N of a TrueType collection (.ttc) named "file.ttc,N".
+        /// </summary>
         public static BaseFont CreateFont(string name, string encoding, bool embedded)
         {
             string path = name;
+            int index = 0;
             int comma = path.LastIndexOf(',');
-            if (comma > 0 && char.IsDigit(path[path.Length - 1]))
+            if (comma > 0 && int.TryParse(path.Substring(comma + 1), out index))
             {
                 path = path.Substring(0, comma);
             }
-            string familyName = FileFontResolver.Register(File.ReadAllBytes(path));
-            return new BaseFont(familyName);
+            byte[] data = File.ReadAllBytes(path);
+            if (data.Length > 12 && data[0] == 't' && data[1] == 't' && data[2] == 'c' && data[3] == 'f')
+            {
+                data = FontOfCollection(data, index);
+            }
+            return new BaseFont(FileFontResolver.Register(data));
+        }
+
+        /// <summary>Copies font <paramref name="index"/> of a collection into a TrueType file of its own.</summary>
+        private static byte[] FontOfCollection(byte[] ttc, int index)
+        {
+            if (index >= BigEndian(ttc, 8, 4))
+            {
+                throw new IOException("The font collection has no font " + index + ".");
+            }
+            int start = (int)BigEndian(ttc, 12 + 4 * index, 4);
+            int tables = (int)BigEndian(ttc, start + 4, 2);
+            MemoryStream font = new MemoryStream();
+            font.Write(ttc, start, 12 + 16 * tables);
+            byte[] directory = font.ToArray();
+            for (int i = 0; i < tables; i++)
+            {
+                int record = 12 + 16 * i;
+                int offset = (int)BigEndian(ttc, start + record + 8, 4);
+                int length = (int)BigEndian(ttc, start + record + 12, 4);
+                long newOffset = font.Length;
+                directory[record + 8] = (byte)(newOffset >> 24);
+                directory[record + 9] = (byte)(newOffset >> 16);
+                directory[record + 10] = (byte)(newOffset >> 8);
+                directory[record + 11] = (byte)newOffset;
+                font.Write(ttc, offset, length);
+                while (font.Length % 4 != 0) font.WriteByte(0);
+            }
+            byte[] result = font.ToArray();
+            Array.Copy(directory, result, directory.Length);
+            return result;
+        }
+
+        private static long BigEndian(byte[] data, int at, int count)
+        {
+            long value = 0;
+            for (int i = 0; i < count; i++) value = (value << 8) | data[at + i];
+            return value;
         }
 
         internal XFont ToXFont(double size)
