@@ -77,6 +77,22 @@ namespace GALRAREN.ExamEvalTemplate.Tests
         }
 
         [Fact]
+        public void ExcelImportReadsWorkbookAndConfigurationUpToOleDb()
+        {
+            // Both helpers read the workbook's sheets through OLE DB (Jet/ACE), which Mono does not implement:
+            // the import runs here up to that point, past the workbook and the XML configuration.
+            string workbook = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
+            File.WriteAllBytes(workbook, ExportManager.ExportExcelTemplate(new ArrayList { "模板名称" }));
+            foreach (bool basedOnXml in new[] { true, false })
+            {
+                NotImplementedException oleDb = Assert.Throws<NotImplementedException>(() =>
+                    new ExcelImportOperator(basedOnXml).ImportExcel(workbook, "TemplateImport", new Dictionary<string, string>(), "TestDynamicTable"));
+                Assert.Contains("OleDb", oleDb.Message);
+            }
+            Assert.Throws<FileNotFoundException>(() => new ExcelImportOperator(false).ImportExcel(workbook, "NoSuchConfig", null, "TestDynamicTable"));
+        }
+
+        [Fact]
         public void FuzzySearchJoinsTheNamedProperties()
         {
             List<TemplateViewModel> rows = new List<TemplateViewModel>
