@@ -51,8 +51,9 @@ namespace SqlServerStandIn
                     Handle(type, payload);
                 }
             }
-            catch (IOException)
+            catch (Exception e)
             {
+                if (!(e is IOException)) Console.Error.WriteLine("connection closed: " + e);
             }
             finally
             {
@@ -206,7 +207,6 @@ namespace SqlServerStandIn
                 {
                     foreach (string name in names)
                     {
-                        if (name == "@trancount") continue;
                         if (!parameters.TryGetValue(name, out var p))
                         {
                             throw new PostgresException("Must declare the scalar variable \"@" + name + "\".", "ERROR", "ERROR", "42P02");
@@ -240,7 +240,7 @@ namespace SqlServerStandIn
                     Done(w, TokenDone, 0, 0);
                 }
             }
-            catch (Exception e) when (e is NpgsqlException || e is PostgresException || e is InvalidOperationException || e is NotSupportedException)
+            catch (Exception e) when (e is NpgsqlException || e is InvalidOperationException || e is NotSupportedException)
             {
                 Log("error: " + e.Message);
                 Error(w, e is PostgresException pe ? ErrorNumber(pe.SqlState) : 50000, e.Message);

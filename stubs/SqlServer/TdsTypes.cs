@@ -11,7 +11,7 @@ namespace SqlServerStandIn
     internal class TdsType
     {
         public const byte IntN = 0x26, BitN = 0x68, FltN = 0x6D, MoneyN = 0x6E, DateTimeN = 0x6F, Guid = 0x24,
-            DecimalN = 0x6A, NumericN = 0x6C, DateN = 0x28, TimeN = 0x29, DateTime2N = 0x2A, DateTimeOffsetN = 0x2B,
+            DecimalN = 0x6A, NumericN = 0x6C, DateN = 0x28, DateTime2N = 0x2A,
             BigVarChar = 0xA7, BigChar = 0xAF, NVarChar = 0xE7, NChar = 0xEF, BigVarBinary = 0xA5, BigBinary = 0xAD,
             Text = 0x23, NText = 0x63, Image = 0x22;
 
@@ -39,7 +39,7 @@ namespace SqlServerStandIn
                 case IntN: case BitN: case FltN: case MoneyN: case DateTimeN: case Guid: t.MaxLength = r.Byte(); break;
                 case DecimalN: case NumericN: case 0x37: case 0x3F: t.MaxLength = r.Byte(); t.Precision = r.Byte(); t.Scale = r.Byte(); break;
                 case DateN: break;
-                case TimeN: case DateTime2N: case DateTimeOffsetN: t.Scale = r.Byte(); break;
+                case DateTime2N: t.Scale = r.Byte(); break;
                 case BigVarChar: case BigChar: case NVarChar: case NChar: t.MaxLength = r.UShort(); r.Bytes(5); break;
                 case BigVarBinary: case BigBinary: t.MaxLength = r.UShort(); break;
                 case Text: case NText: t.MaxLength = (int)r.UInt(); r.Bytes(5); break;
@@ -114,14 +114,7 @@ namespace SqlServerStandIn
                         return b[0] == 1 ? value : -value;
                     }
                 case DateN: return Date(b, 0);
-                case TimeN: return new TimeSpan(Time(b, b.Length));
                 case DateTime2N: return Date(b, b.Length - 3).AddTicks(Time(b, b.Length - 3));
-                case DateTimeOffsetN:
-                    {
-                        DateTime utc = Date(b, b.Length - 5).AddTicks(Time(b, b.Length - 5));
-                        TimeSpan offset = TimeSpan.FromMinutes(BitConverter.ToInt16(b, b.Length - 2));
-                        return new DateTimeOffset(utc + offset, offset);
-                    }
                 case NVarChar: case NChar: case NText: return Encoding.Unicode.GetString(b);
                 case BigVarChar: case BigChar: case Text: return Encoding.Latin1.GetString(b);
                 default: return b;
@@ -159,8 +152,6 @@ namespace SqlServerStandIn
                     case 0x3C: case 0x7A: case MoneyN: case DecimalN: case NumericN: case 0x37: case 0x3F: return NpgsqlDbType.Numeric;
                     case 0x3A: case 0x3D: case DateTimeN: case DateTime2N: return NpgsqlDbType.Timestamp;
                     case DateN: return NpgsqlDbType.Date;
-                    case TimeN: return NpgsqlDbType.Time;
-                    case DateTimeOffsetN: return NpgsqlDbType.TimestampTz;
                     case Guid: return NpgsqlDbType.Uuid;
                     case BigVarBinary: case BigBinary: case Image: return NpgsqlDbType.Bytea;
                     default: return NpgsqlDbType.Text;

@@ -13,17 +13,10 @@ namespace SqlServerStandIn
         {
             (new Regex(@"(^|;\s*)INSERT\s+(?!INTO\b)", RegexOptions.IgnoreCase), "${1}INSERT INTO "),
             (new Regex(@"(^|;\s*)DELETE\s+(?!FROM\b)", RegexOptions.IgnoreCase), "${1}DELETE FROM "),
-            (new Regex(@"\bn?varchar\s*\(\s*max\s*\)|\bntext\b", RegexOptions.IgnoreCase), "text"),
-            (new Regex(@"\bvarbinary\s*\(\s*(max|\d+)\s*\)|\bimage\b", RegexOptions.IgnoreCase), "bytea"),
+            (new Regex(@"\bn?varchar\s*\(\s*max\s*\)", RegexOptions.IgnoreCase), "text"),
             (new Regex(@"\bnvarchar\b", RegexOptions.IgnoreCase), "varchar"),
-            (new Regex(@"\bnchar\b", RegexOptions.IgnoreCase), "char"),
             (new Regex(@"\bdatetime2?\b", RegexOptions.IgnoreCase), "timestamp"),
-            (new Regex(@"\buniqueidentifier\b", RegexOptions.IgnoreCase), "uuid"),
-            (new Regex(@"\btinyint\b", RegexOptions.IgnoreCase), "smallint"),
             (new Regex(@"\bbit\b", RegexOptions.IgnoreCase), "boolean"),
-            (new Regex(@"\bmoney\b", RegexOptions.IgnoreCase), "numeric(19,4)"),
-            (new Regex(@"\bGETDATE\s*\(\s*\)", RegexOptions.IgnoreCase), "LOCALTIMESTAMP"),
-            (new Regex(@"\bNEWID\s*\(\s*\)", RegexOptions.IgnoreCase), "gen_random_uuid()"),
         };
 
         private static readonly Regex Count = new Regex(@"\bCOUNT(_BIG)?\s*\(", RegexOptions.IgnoreCase);
