@@ -159,10 +159,6 @@ namespace SqlServerStandIn
                 bulkTable = ResolveTable(insertBulk.Groups[1].Value);
                 Done(w, TokenDone, 0, 0);
             }
-            else if (Regex.IsMatch(sql, @"^\s*SET\s", RegexOptions.IgnoreCase))
-            {
-                Done(w, TokenDone, 0, 0);
-            }
             else
             {
                 Execute(sql, new Dictionary<string, (TdsType, object)>(), w, false);
