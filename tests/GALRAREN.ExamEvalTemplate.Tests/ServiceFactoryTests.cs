@@ -50,6 +50,7 @@ namespace GALRAREN.ExamEvalTemplate.Tests
             Exception fault = Assert.Throws<Exception>(() => ServiceFactory.GetExamTemplateService().LoadItem(Guid.NewGuid().ToString()));
             Assert.StartsWith("WCFExceptionFaultException", fault.Message);
             Assert.IsAssignableFrom<FaultException>(fault.InnerException);
+            Assert.Throws<ArgumentNullException>(() => ServiceFactory.Create<IExamTemplateService>(""));
         }
     }
 }
