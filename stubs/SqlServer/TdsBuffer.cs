@@ -26,7 +26,6 @@ namespace SqlServerStandIn
         public byte[] Bytes(int count) { byte[] v = new byte[count]; Array.Copy(data, Position, v, 0, count); Position += count; return v; }
         public string Unicode(int chars) { string v = Encoding.Unicode.GetString(data, Position, chars * 2); Position += chars * 2; return v; }
         public string BVarChar() => Unicode(Byte());
-        public string UsVarChar() => Unicode(UShort());
 
         /// <summary>Skips ALL_HEADERS (TDS 7.2+), which starts SQL batch, RPC and transaction requests.</summary>
         public void SkipAllHeaders()
@@ -50,7 +49,6 @@ namespace SqlServerStandIn
         public TdsWriter Unicode(string v) { return Raw(Encoding.Unicode.GetBytes(v)); }
         public TdsWriter BVarChar(string v) { Byte(v.Length); return Unicode(v); }
         public TdsWriter UsVarChar(string v) { UShort(v.Length); return Unicode(v); }
-        public long Length => buffer.Length;
 
         /// <summary>A token whose u16 length comes first, written by body.</summary>
         public TdsWriter Token(byte token, Action<TdsWriter> body)

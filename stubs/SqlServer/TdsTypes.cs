@@ -11,7 +11,7 @@ namespace SqlServerStandIn
     internal class TdsType
     {
         public const byte IntN = 0x26, BitN = 0x68, FltN = 0x6D, MoneyN = 0x6E, DateTimeN = 0x6F, Guid = 0x24,
-            DecimalN = 0x6A, NumericN = 0x6C, DateN = 0x28, DateTime2N = 0x2A,
+            DecimalN = 0x6A, NumericN = 0x6C, DateTime2N = 0x2A,
             BigVarChar = 0xA7, BigChar = 0xAF, NVarChar = 0xE7, NChar = 0xEF, BigVarBinary = 0xA5, BigBinary = 0xAD,
             Text = 0x23, NText = 0x63, Image = 0x22;
 
@@ -38,7 +38,6 @@ namespace SqlServerStandIn
                 case 0x7F: case 0x3E: case 0x3D: case 0x3C: t.Fixed = true; t.MaxLength = 8; break;
                 case IntN: case BitN: case FltN: case MoneyN: case DateTimeN: case Guid: t.MaxLength = r.Byte(); break;
                 case DecimalN: case NumericN: case 0x37: case 0x3F: t.MaxLength = r.Byte(); t.Precision = r.Byte(); t.Scale = r.Byte(); break;
-                case DateN: break;
                 case DateTime2N: t.Scale = r.Byte(); break;
                 case BigVarChar: case BigChar: case NVarChar: case NChar: t.MaxLength = r.UShort(); r.Bytes(5); break;
                 case BigVarBinary: case BigBinary: t.MaxLength = r.UShort(); break;
@@ -113,7 +112,6 @@ namespace SqlServerStandIn
                         decimal value = (decimal)new BigInteger(magnitude) / (decimal)BigInteger.Pow(10, Scale);
                         return b[0] == 1 ? value : -value;
                     }
-                case DateN: return Date(b, 0);
                 case DateTime2N: return Date(b, b.Length - 3).AddTicks(Time(b, b.Length - 3));
                 case NVarChar: case NChar: case NText: return Encoding.Unicode.GetString(b);
                 case BigVarChar: case BigChar: case Text: return Encoding.Latin1.GetString(b);
@@ -151,7 +149,6 @@ namespace SqlServerStandIn
                     case FltN: return MaxLength == 4 ? NpgsqlDbType.Real : NpgsqlDbType.Double;
                     case 0x3C: case 0x7A: case MoneyN: case DecimalN: case NumericN: case 0x37: case 0x3F: return NpgsqlDbType.Numeric;
                     case 0x3A: case 0x3D: case DateTimeN: case DateTime2N: return NpgsqlDbType.Timestamp;
-                    case DateN: return NpgsqlDbType.Date;
                     case Guid: return NpgsqlDbType.Uuid;
                     case BigVarBinary: case BigBinary: case Image: return NpgsqlDbType.Bytea;
                     default: return NpgsqlDbType.Text;

@@ -13,7 +13,6 @@ namespace SqlServerStandIn
         {
             (new Regex(@"(^|;\s*)INSERT\s+(?!INTO\b)", RegexOptions.IgnoreCase), "${1}INSERT INTO "),
             (new Regex(@"(^|;\s*)DELETE\s+(?!FROM\b)", RegexOptions.IgnoreCase), "${1}DELETE FROM "),
-            (new Regex(@"\bn?varchar\s*\(\s*max\s*\)", RegexOptions.IgnoreCase), "text"),
             (new Regex(@"\bnvarchar\b", RegexOptions.IgnoreCase), "varchar"),
             (new Regex(@"\bdatetime2?\b", RegexOptions.IgnoreCase), "timestamp"),
             (new Regex(@"\bbit\b", RegexOptions.IgnoreCase), "boolean"),
