@@ -197,8 +197,16 @@ namespace SqlServerStandIn
             byte statementDone = rpc ? TokenDoneInProc : TokenDone;
             try
             {
+                List<(string Table, string Column)> catalog = new List<(string, string)>();
+                using (NpgsqlCommand command = new NpgsqlCommand("SELECT table_name, column_name FROM information_schema.columns"
+                    + " WHERE table_schema = ANY (current_schemas(false))", pg, transaction))
+                using (NpgsqlDataReader reader = command.ExecuteReader())
+                {
+                    while (reader.Read()) catalog.Add((reader.GetString(0), reader.GetString(1)));
+                }
                 List<string> names = new List<string>();
-                string pgSql = Translator.ToPostgres(sql, names);
+                string pgSql = Translator.ToPostgres(sql, names, catalog.Select(n => n.Table).Distinct().ToLookup(t => t, StringComparer.OrdinalIgnoreCase),
+                    catalog.Select(n => n.Column).Distinct().ToLookup(c => c, StringComparer.OrdinalIgnoreCase));
                 using (NpgsqlCommand command = new NpgsqlCommand(pgSql, pg, transaction))
                 {
                     foreach (string name in names)

@@ -2,6 +2,7 @@
 // EF's SQL Server SQL use, turned into PostgreSQL. Nothing more is translated.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -22,12 +23,21 @@ namespace SqlServerStandIn
         private static readonly Regex Top = new Regex(@"^(\s*SELECT\s+(?:DISTINCT\s+)?)TOP\s*(?:\(\s*(\d+)\s*\)|(\d+))\s*", RegexOptions.IgnoreCase);
         private static readonly Regex Parameter = new Regex(@"(?<!@)@(\w+)");
 
+        private static readonly HashSet<string> Keywords = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+        {
+            "select", "distinct", "top", "from", "where", "and", "or", "not", "null", "is", "in", "like", "between", "as", "on", "join", "inner",
+            "left", "right", "outer", "group", "order", "by", "having", "asc", "desc", "insert", "into", "values", "update", "set", "delete",
+            "create", "table", "primary", "key", "case", "when", "then", "else", "end", "union", "all", "exists",
+        };
+
         /// <summary>
         /// Translates one T-SQL statement text. Parameters (@name) become $1, $2 ... in the order of
         /// <paramref name="parameterNames"/>, which lists them without '@', lower-cased; names not
-        /// listed are added to it.
+        /// listed are added to it. As in SQL Server, a name of one of <paramref name="tables"/> or
+        /// <paramref name="columns"/>, bracketed or bare (but no keyword or function name), is found
+        /// without regard to case and written as the table has it.
         /// </summary>
-        public static string ToPostgres(string tsql, List<string> parameterNames)
+        public static string ToPostgres(string tsql, List<string> parameterNames, ILookup<string, string> tables = null, ILookup<string, string> columns = null)
         {
             StringBuilder code = new StringBuilder();     // text outside literals, with placeholders
             List<string> literals = new List<string>();
@@ -53,9 +63,29 @@ namespace SqlServerStandIn
                         name.Append(tsql[end]);
                         end += tsql[end] == ']' ? 2 : 1;
                     }
-                    literals.Add("\"" + name.ToString().Replace("\"", "\"\"") + "\"");
+                    literals.Add(Quoted(Resolve(tables, name.ToString()) ?? Resolve(columns, name.ToString()) ?? name.ToString()));
                     code.Append('\u0001').Append(literals.Count - 1).Append('\u0002');
                     i = end + 1;
+                }
+                else if (IsWord(c) && !char.IsDigit(c))
+                {
+                    int end = i;
+                    while (end < tsql.Length && IsWord(tsql[end])) end++;
+                    string word = tsql.Substring(i, end - i);
+                    int next = end;
+                    while (next < tsql.Length && char.IsWhiteSpace(tsql[next])) next++;
+                    bool call = next < tsql.Length && tsql[next] == '(';
+                    string name = c == '@' || c == '#' || Keywords.Contains(word) ? null : Resolve(tables, word) ?? (call ? null : Resolve(columns, word));
+                    if (name == null)
+                    {
+                        code.Append(word);
+                    }
+                    else
+                    {
+                        literals.Add(Quoted(name));
+                        code.Append('\u0001').Append(literals.Count - 1).Append('\u0002');
+                    }
+                    i = end;
                 }
                 else
                 {
@@ -106,6 +136,15 @@ namespace SqlServerStandIn
             }
             return sql;
         }
+
+        /// <summary>The name as it stands in <paramref name="names"/>, the same case first; null when none matches.</summary>
+        private static string Resolve(ILookup<string, string> names, string name)
+        {
+            if (names == null || !names.Contains(name)) return null;
+            return names[name].Contains(name) ? name : names[name].First();
+        }
+
+        private static string Quoted(string name) => "\"" + name.Replace("\"", "\"\"") + "\"";
 
         private static bool IsWord(char c) => char.IsLetterOrDigit(c) || c == '_' || c == '@' || c == '#';
     }

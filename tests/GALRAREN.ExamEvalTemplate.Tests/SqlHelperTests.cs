@@ -102,7 +102,7 @@ namespace GALRAREN.ExamEvalTemplate.Tests
                 new DynamicEntity { RowInfo = new Dictionary<string, string> { { "Name", "O'Brien" }, { "Remark", "引号'测试" } } },
                 new DynamicEntity { RowInfo = new Dictionary<string, string> { { "Name", "B" }, { "Remark", null } } }
             }, info.TableName);
-            List<DynamicEntity> rows = DynamicEntityManager.GetDynamicEntities("select [Name],[Remark] from [" + info.TableName + "] order by [Name]");
+            List<DynamicEntity> rows = DynamicEntityManager.GetDynamicEntities("select Name, Remark from " + info.TableName + " order by Name");
             Assert.Equal(2, rows.Count);
             Assert.Equal("B", rows[0].RowInfo["Name"]);
             Assert.Equal("", rows[0].RowInfo["Remark"]);

@@ -123,10 +123,10 @@ namespace GALRAREN.ExamEvalTemplate.Tests
             Assert.Equal("P1", bll.LoadPageItems(t => t.CourseId == course, t => t.Count, true).First().TemplateName);
             Assert.Equal("P5", bll.LoadPageItems(t => t.Count, false).Where(t => t.CourseId == course).First().TemplateName);
 
-            List<ExamTemplateEntity> bySql = bll.LoadItems("select * from [dbo].[ExamTemplateEntity] where [CourseId] = '" + course + "' and [Count] > 3").ToList();
+            List<ExamTemplateEntity> bySql = bll.LoadItems("select * from ExamTemplateEntity where CourseId = '" + course + "' and Count > 3").ToList();
             Assert.Equal(new[] { "P4", "P5" }, bySql.Select(t => t.TemplateName).OrderBy(n => n).ToArray());
 
-            Assert.False(bll.ExecuteSqlCommand("update [dbo].[ExamTemplateEntity] set [IsUse] = 7 where [CourseId] = '" + course + "'"));
+            Assert.False(bll.ExecuteSqlCommand("update ExamTemplateEntity set IsUse = 7 where CourseId = '" + course + "'"));
             Assert.Equal(7, Reload(ids[0]).IsUse);
 
             Assert.Throws<ArgumentException>(() => new ExamTemplateBll().LoadEntityByGUID(Guid.NewGuid()));
