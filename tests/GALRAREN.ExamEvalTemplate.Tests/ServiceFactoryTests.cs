@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Remoting.Messaging;
 using System.ServiceModel;
 using GALRAREN.ExamEvalTemplate.BLL;
 using GALRAREN.ExamEvalTemplate.Contracts;
@@ -42,6 +43,12 @@ namespace GALRAREN.ExamEvalTemplate.Tests
 
             Assert.Equal("Part A", ServiceFactory.Create<IExamTemplateService>().LoadItem(templateId).ListenName);
             Assert.Equal("40%", ServiceFactory.Create<IExamTemplateDetailsService>("WsHttpBinding_Services").loadItem(detailsId).ScorePercent);
+
+            // changed outside the host's requests: every request after that reads the new value
+            for (int i = 0; i < 4; i++) ServiceFactory.GetExamTemplateService().LoadItem(templateId);
+            CallContext.FreeNamedDataSlot("DbSession");
+            Assert.True(new ExamTemplateBll().Update(new ExamTemplateEntity { TemplateId = templateId, TemplateName = "改名模板" }, "TemplateName"));
+            for (int i = 0; i < 4; i++) Assert.Equal("改名模板", ServiceFactory.GetExamTemplateService().LoadItem(templateId).TemplateName);
         }
 
         [Fact]

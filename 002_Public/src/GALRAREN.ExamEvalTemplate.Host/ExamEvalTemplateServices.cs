@@ -1,3 +1,4 @@
+using System.Runtime.Remoting.Messaging;
 using GALRAREN.ExamEvalTemplate.BLL;
 using GALRAREN.ExamEvalTemplate.Contracts;
 using GALRAREN.ExamEvalTemplate.IBLL;
@@ -12,12 +13,14 @@ namespace GALRAREN.ExamEvalTemplate.Host
     {
         public TemplateViewModel LoadItem(string guid)
         {
+            CallContext.FreeNamedDataSlot("DbSession");   // 每个请求一个新的 DbSession
             IExamTemplateBll bll = new ExamTemplateBll();
             return bll.LoadItem(guid);
         }
 
         public TemplateDetailsViewModel loadItem(string guid)
         {
+            CallContext.FreeNamedDataSlot("DbSession");
             IExamTemplateDetailsBll bll = new ExamTemplateDetailsBll();
             return bll.loadItem(guid);
         }
