@@ -156,7 +156,7 @@ namespace SqlServerStandIn
             }
             else if (insertBulk.Success)
             {
-                bulkTable = ResolveTable(insertBulk.Groups[1].Value);
+                bulkTable = Translate(insertBulk.Groups[1].Value, new List<string>());
                 Done(w, TokenDone, 0, 0);
             }
             else
@@ -197,16 +197,8 @@ namespace SqlServerStandIn
             byte statementDone = rpc ? TokenDoneInProc : TokenDone;
             try
             {
-                List<(string Table, string Column)> catalog = new List<(string, string)>();
-                using (NpgsqlCommand command = new NpgsqlCommand("SELECT table_name, column_name FROM information_schema.columns"
-                    + " WHERE table_schema = ANY (current_schemas(false))", pg, transaction))
-                using (NpgsqlDataReader reader = command.ExecuteReader())
-                {
-                    while (reader.Read()) catalog.Add((reader.GetString(0), reader.GetString(1)));
-                }
                 List<string> names = new List<string>();
-                string pgSql = Translator.ToPostgres(sql, names, catalog.Select(n => n.Table).Distinct().ToLookup(t => t, StringComparer.OrdinalIgnoreCase),
-                    catalog.Select(n => n.Column).Distinct().ToLookup(c => c, StringComparer.OrdinalIgnoreCase));
+                string pgSql = Translate(sql, names);
                 using (NpgsqlCommand command = new NpgsqlCommand(pgSql, pg, transaction))
                 {
                     foreach (string name in names)
@@ -303,7 +295,7 @@ namespace SqlServerStandIn
             List<string> columns = new List<string>();
             try
             {
-                using (NpgsqlCommand command = new NpgsqlCommand("SELECT * FROM " + ResolveTable(table) + " LIMIT 0", pg, transaction))
+                using (NpgsqlCommand command = new NpgsqlCommand("SELECT * FROM " + Translate(table, new List<string>()) + " LIMIT 0", pg, transaction))
                 using (NpgsqlDataReader reader = command.ExecuteReader())
                 {
                     for (int i = 0; i < reader.FieldCount; i++) columns.Add(reader.GetName(i));
@@ -338,18 +330,20 @@ namespace SqlServerStandIn
         }
 
         /// <summary>
-        /// SqlBulkCopy names its target as the caller wrote it, often unquoted; SQL Server matches
-        /// names without regard to case, so the table is looked up that way.
+        /// T-SQL translated (Translator.ToPostgres) with the names of the tables and columns on the
+        /// search path, which SQL Server matches without regard to case, bare or bracketed.
         /// </summary>
-        private string ResolveTable(string name)
+        private string Translate(string sql, List<string> parameterNames)
         {
-            string table = name.Split('.').Last().Trim().Trim('[', ']', '"');
-            using (NpgsqlCommand command = new NpgsqlCommand("SELECT quote_ident(table_schema) || '.' || quote_ident(table_name) FROM information_schema.tables"
-                + " WHERE lower(table_name) = lower($1) ORDER BY table_name = $1 DESC, table_schema = current_schema() DESC LIMIT 1", pg, transaction))
+            List<(string Table, string Column)> catalog = new List<(string, string)>();
+            using (NpgsqlCommand command = new NpgsqlCommand("SELECT table_name, column_name FROM information_schema.columns"
+                + " WHERE table_schema = ANY (current_schemas(false))", pg, transaction))
+            using (NpgsqlDataReader reader = command.ExecuteReader())
             {
-                command.Parameters.Add(new NpgsqlParameter { Value = table });
-                return (string)command.ExecuteScalar() ?? Translator.ToPostgres(name, new List<string>());
+                while (reader.Read()) catalog.Add((reader.GetString(0), reader.GetString(1)));
             }
+            return Translator.ToPostgres(sql, parameterNames, catalog.Select(n => n.Table).Distinct().ToLookup(t => t, StringComparer.OrdinalIgnoreCase),
+                catalog.Select(n => n.Column).Distinct().ToLookup(c => c, StringComparer.OrdinalIgnoreCase));
         }
 
         /// <summary>The rows that SqlBulkCopy sends after "insert bulk": COLMETADATA, ROWs, DONE.</summary>
