@@ -330,8 +330,8 @@ namespace SqlServerStandIn
         }
 
         /// <summary>
-        /// T-SQL translated (Translator.ToPostgres) with the names of the tables and columns on the
-        /// search path, which SQL Server matches without regard to case, bare or bracketed.
+        /// T-SQL translated (Translator.ToPostgres) with the tables on the search path and their
+        /// columns, whose names SQL Server matches without regard to case, bare or bracketed.
         /// </summary>
         private string Translate(string sql, List<string> parameterNames)
         {
@@ -342,8 +342,7 @@ namespace SqlServerStandIn
             {
                 while (reader.Read()) catalog.Add((reader.GetString(0), reader.GetString(1)));
             }
-            return Translator.ToPostgres(sql, parameterNames, catalog.Select(n => n.Table).Distinct().ToLookup(t => t, StringComparer.OrdinalIgnoreCase),
-                catalog.Select(n => n.Column).Distinct().ToLookup(c => c, StringComparer.OrdinalIgnoreCase));
+            return Translator.ToPostgres(sql, parameterNames, catalog.ToLookup(n => n.Table, n => n.Column));
         }
 
         /// <summary>The rows that SqlBulkCopy sends after "insert bulk": COLMETADATA, ROWs, DONE.</summary>

@@ -33,14 +33,19 @@ namespace SqlServerStandIn
         /// <summary>
         /// Translates one T-SQL statement text. Parameters (@name) become $1, $2 ... in the order of
         /// <paramref name="parameterNames"/>, which lists them without '@', lower-cased; names not
-        /// listed are added to it. As in SQL Server, a name of one of <paramref name="tables"/> or
-        /// <paramref name="columns"/>, bracketed or bare (but no keyword or function name), is found
-        /// without regard to case and written as the table has it.
+        /// listed are added to it. As in SQL Server, a name, bracketed or bare (but no keyword or
+        /// function name), is found without regard to case among the tables of <paramref name="columns"/>
+        /// (their columns by table name) and then among the columns of the tables that the statement
+        /// names, and written as the table has it. CREATE TABLE keeps its table and column names as written.
         /// </summary>
-        public static string ToPostgres(string tsql, List<string> parameterNames, ILookup<string, string> tables = null, ILookup<string, string> columns = null)
+        public static string ToPostgres(string tsql, List<string> parameterNames, ILookup<string, string> columns = null)
         {
             StringBuilder code = new StringBuilder();     // text outside literals, with placeholders
             List<string> literals = new List<string>();
+            List<(string Name, bool Bracketed, bool Call)> names = new List<(string, bool, bool)>();
+            List<string> defined = new List<string>();    // the columns of CREATE TABLE
+            int create = 0, depth = 0;                    // CREATE TABLE: 1 before its column list, 2 in it
+            bool item = false;                            // at the start of a column definition
             int i = 0;
             while (i < tsql.Length)
             {
@@ -54,47 +59,69 @@ namespace SqlServerStandIn
                     code.Append('\u0001').Append(literals.Count - 1).Append('\u0002');
                     i = end + 1;
                 }
-                else if (c == '[')
+                else if (c == '[' || (IsWord(c) && !char.IsDigit(c)))
                 {
                     int end = i + 1;
                     StringBuilder name = new StringBuilder();
-                    while (end < tsql.Length && !(tsql[end] == ']' && (end + 1 >= tsql.Length || tsql[end + 1] != ']')))
+                    if (c == '[')
                     {
-                        name.Append(tsql[end]);
-                        end += tsql[end] == ']' ? 2 : 1;
-                    }
-                    literals.Add(Quoted(Resolve(tables, name.ToString()) ?? Resolve(columns, name.ToString()) ?? name.ToString()));
-                    code.Append('\u0001').Append(literals.Count - 1).Append('\u0002');
-                    i = end + 1;
-                }
-                else if (IsWord(c) && !char.IsDigit(c))
-                {
-                    int end = i;
-                    while (end < tsql.Length && IsWord(tsql[end])) end++;
-                    string word = tsql.Substring(i, end - i);
-                    int next = end;
-                    while (next < tsql.Length && char.IsWhiteSpace(tsql[next])) next++;
-                    bool call = next < tsql.Length && tsql[next] == '(';
-                    string name = c == '@' || c == '#' || Keywords.Contains(word) ? null : Resolve(tables, word) ?? (call ? null : Resolve(columns, word));
-                    if (name == null)
-                    {
-                        code.Append(word);
+                        while (end < tsql.Length && !(tsql[end] == ']' && (end + 1 >= tsql.Length || tsql[end + 1] != ']')))
+                        {
+                            name.Append(tsql[end]);
+                            end += tsql[end] == ']' ? 2 : 1;
+                        }
+                        end++;
                     }
                     else
                     {
-                        literals.Add(Quoted(name));
+                        end = i;
+                        while (end < tsql.Length && IsWord(tsql[end])) end++;
+                        name.Append(tsql, i, end - i);
+                    }
+                    string word = name.ToString();
+                    int next = end;
+                    while (next < tsql.Length && char.IsWhiteSpace(tsql[next])) next++;
+                    if (c != '[' && (c == '@' || c == '#' || Keywords.Contains(word)))
+                    {
+                        if (word.Equals("table", StringComparison.OrdinalIgnoreCase) && Regex.IsMatch(code.ToString(), @"\bcreate\s+$", RegexOptions.IgnoreCase)) create = 1;
+                        code.Append(word);
+                    }
+                    else if (create == 1 || (create == 2 && item && depth == 1))
+                    {
+                        if (create == 2) defined.Add(word);
+                        literals.Add(Quoted(word));
                         code.Append('\u0001').Append(literals.Count - 1).Append('\u0002');
                     }
+                    else
+                    {
+                        names.Add((word, c == '[', c != '[' && next < tsql.Length && tsql[next] == '('));
+                        code.Append('\u0003').Append(names.Count - 1).Append('\u0002');
+                    }
+                    item = false;
                     i = end;
                 }
                 else
                 {
+                    if (create == 1 && c == '(') create = 2;
+                    if (create == 2 && (c == '(' || c == ')')) depth += c == '(' ? 1 : -1;
+                    if (create == 2 && depth == 0) create = 0;
+                    item = create == 2 && depth == 1 && (c == '(' || c == ',' || (item && char.IsWhiteSpace(c)));
                     code.Append(c);
                     i++;
                 }
             }
 
-            string sql = code.ToString();
+            ILookup<string, string> tables = (columns?.Select(t => t.Key) ?? Enumerable.Empty<string>()).ToLookup(t => t, StringComparer.OrdinalIgnoreCase);
+            ILookup<string, string> named = names.Select(n => Resolve(tables, n.Name)).Where(t => t != null).Distinct()
+                .SelectMany(t => columns[t]).Concat(defined).Distinct().ToLookup(n => n, StringComparer.OrdinalIgnoreCase);
+            string sql = Regex.Replace(code.ToString(), "\u0003(\\d+)\u0002", m =>
+            {
+                (string word, bool bracketed, bool call) = names[int.Parse(m.Groups[1].Value)];
+                string name = Resolve(tables, word) ?? (call ? null : Resolve(named, word));
+                if (name == null && !bracketed) return word;
+                literals.Add(Quoted(name ?? word));
+                return "\u0001" + (literals.Count - 1) + "\u0002";
+            });
             foreach ((Regex pattern, string replacement) in Words) sql = pattern.Replace(sql, replacement);
             sql = CountsAsInt(sql);
             Match top = Top.Match(sql);

@@ -75,7 +75,7 @@ namespace GALRAREN.ExamEvalTemplate.Tests
         [Fact]
         public void InsertTableBulkCopiesADataTable()
         {
-            string table = NewTable("[Id] int, [Name] nvarchar(50)");
+            string table = NewTable("Id int, Name nvarchar(50)");
             DataTable rows = new DataTable(table);
             rows.Columns.Add("Id", typeof(int));
             rows.Columns.Add("Name", typeof(string));
