@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 using System.Threading;
 using GALRAREN.ExamEvalTemplate.ViewModel;
 using GALRAREN.Library.Core.Memcache;
@@ -23,7 +24,26 @@ namespace GALRAREN.ExamEvalTemplate.Tests
             TemplateViewModel read = MemcacheHelper.GetObject(new TemplateViewModel(), key);
             Assert.Equal("期末", read.TemplateName);
             Assert.Equal("A", read.ListenType);
-            Assert.Null(MemcacheHelper.GetObject<TemplateViewModel>(null, Key("absent")));
+            TemplateViewModel fallback = new TemplateViewModel();
+            Assert.Same(fallback, MemcacheHelper.GetObject(fallback, Key("absent")));
+
+            // an entry of another type is refused before it is built
+            string other = Key("other");
+            Assert.True(MemcacheHelper.Set(other, new OtherCachedType(), DateTime.Now.AddMinutes(5)));
+            MemcacheHelper.GetObject(new TemplateViewModel(), other);
+            Assert.Equal(0, OtherCachedType.Built);
+        }
+
+        [Serializable]
+        public class OtherCachedType
+        {
+            public static int Built;
+
+            [OnDeserialized]
+            private void Count(StreamingContext context)
+            {
+                Built++;
+            }
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Memcached.ClientLibrary;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -55,7 +56,7 @@ namespace GALRAREN.Library.Core.Memcache
         {
             //从memcache直接返回的是string数据类型
             string resultvalue = (string)MemcacheHelper.mc.Get(key);
-            if (resultvalue != "")
+            if (!string.IsNullOrEmpty(resultvalue))
             {
                 //调用已定义反序列化方法，得到返回的对象
                 obj = Desrialize<T>(obj, resultvalue);
@@ -105,8 +106,9 @@ namespace GALRAREN.Library.Core.Memcache
             try
             {
                 obj = default(T);//指定为泛型类型的默认值
-                //创建序列化器
+                //创建序列化器，只还原T及其字段所用的类型
                 IFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new ExpectedTypesBinder(typeof(T));
                 //转为base64s数据类型
                 byte[] bytearrayobj = Convert.FromBase64String(str);
                 //将字节缓冲区中的byte数据转换到序列化器中
@@ -122,6 +124,49 @@ namespace GALRAREN.Library.Core.Memcache
                 return obj;
             }
             return obj;
+        }
+
+        /// <summary>
+        /// 反序列化时只允许期望的类型及其字段所用的类型，缓存中的其它类型一律拒绝
+        /// </summary>
+        private class ExpectedTypesBinder : SerializationBinder
+        {
+            private readonly HashSet<Type> allowed = new HashSet<Type>();
+
+            public ExpectedTypesBinder(Type type)
+            {
+                Allow(type);
+            }
+
+            private void Allow(Type type)
+            {
+                if (type == null || !allowed.Add(type))
+                {
+                    return;
+                }
+                Allow(type.GetElementType());
+                foreach (Type argument in type.GetGenericArguments())
+                {
+                    Allow(argument);
+                }
+                for (Type declaring = type; declaring != null; declaring = declaring.BaseType)
+                {
+                    foreach (FieldInfo field in declaring.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    {
+                        Allow(field.FieldType);
+                    }
+                }
+            }
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || !allowed.Contains(type))
+                {
+                    throw new SerializationException("缓存中的类型不允许反序列化:" + typeName);
+                }
+                return type;
+            }
         }
         #endregion
         /// <summary>
