@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 
 using System.Data;
+using System.Web;
 
 namespace GALRAREN.Library.Core.Common
 {
@@ -92,7 +93,7 @@ namespace GALRAREN.Library.Core.Common
                     json.Append("\"");
                     json.Append(dt.Columns[j].ColumnName);
                     json.Append("\":\"");
-                    json.Append(dt.Rows[i][j].ToString());
+                    json.Append(HttpUtility.JavaScriptStringEncode(dt.Rows[i][j].ToString()));
                     json.Append("\",");
                 }
                 if (dt.Columns.Count > 0)
