@@ -37,7 +37,7 @@ namespace ExportExample
             string path;
             if (context.Request.QueryString["format"] == "xls")
             {
-                path = context.Server.MapPath("~/Content/") + "Export.xls";
+                path = context.Server.MapPath("~/Content/") + "Export" + System.Guid.NewGuid().ToString("N") + ".xls";
                 File.WriteAllBytes(path, ExportManager.ExportExcel(rows, headNames));
             }
             else

@@ -30,22 +30,29 @@ namespace GALRAREN.ExamEvalTemplate.Tests
             }
         }
 
-        private static string Export(string format)
+        private static string Export(string format, string query = Query)
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "example", "Site", "bin", "ExportExample.exe"))) dir = Path.GetDirectoryName(dir);
-            string path = Run("mono", "\"" + Path.Combine(dir, "example", "Site", "bin", "ExportExample.exe") + "\" \"format=" + format + "&" + Query + "\"");
+            string path = Run("mono", "\"" + Path.Combine(dir, "example", "Site", "bin", "ExportExample.exe") + "\" \"format=" + format + "&" + query + "\"");
             Assert.True(File.Exists(path), path);
             Assert.Equal(Path.Combine(dir, "example", "Site", "Content"), Path.GetDirectoryName(path));
             return path;
         }
 
+        private static string[] PdfLines(string path)
+        {
+            return Run("pdftotext", "-layout \"" + path + "\" -").Split('\n')
+                .Select(l => string.Join(" ", l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))).Where(l => l != "").ToArray();
+        }
+
         [Fact]
         public void PdfHoldsTheRowsInHeaderOrder()
         {
-            string[] lines = Run("pdftotext", "-layout \"" + Export("pdf") + "\" -").Split('\n')
-                .Select(l => string.Join(" ", l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))).Where(l => l != "").ToArray();
-            Assert.Equal(new[] { "模板名称 听力类型 听力名称", "期末模板 听力 Unit 1", "Midterm Dialog 第二单元" }, lines);
+            string path = Export("pdf");
+            // another user's export writes a file of its own
+            Assert.NotEqual(path, Export("pdf", "TemplateName=Other"));
+            Assert.Equal(new[] { "模板名称 听力类型 听力名称", "期末模板 听力 Unit 1", "Midterm Dialog 第二单元" }, PdfLines(path));
         }
 
         [Fact]

@@ -12,7 +12,6 @@ namespace GALRAREN.Library.Core.Common
 {
     public static class ExportManager
     {
-        private static PropertyInfo[] properties = null;
         public static byte[] ExportExcelTemplate(ArrayList headNames)
         {
             HSSFWorkbook book = new HSSFWorkbook();
@@ -43,7 +42,7 @@ namespace GALRAREN.Library.Core.Common
             HSSFSheet sheet = book.CreateSheet() as HSSFSheet;
             HSSFRow row = sheet.CreateRow(0) as HSSFRow;
             MemoryStream stream = new MemoryStream();
-            properties = typeof(T).GetProperties();
+            PropertyInfo[] properties = typeof(T).GetProperties();
             ArrayList tempString = new ArrayList();
             ArrayList Keys = new ArrayList();
             foreach (string key in headNames.Keys) //keep the header and key in head in sequence key is property name and head is the header

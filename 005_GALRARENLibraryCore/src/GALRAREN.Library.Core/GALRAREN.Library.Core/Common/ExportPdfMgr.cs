@@ -12,7 +12,6 @@ namespace GALRAREN.Library.Core.Common
 {
     public class ExportPdfMgr
     {
-        private static PropertyInfo[] properties = null;
         /// <summary>
         /// 使用此打印可以实现分割长度特别长的某一行
         /// </summary>
@@ -22,7 +21,7 @@ namespace GALRAREN.Library.Core.Common
         /// <returns></returns>
         public static string ExportPdf<T>(List<T> entityList, Hashtable headNames)
         {
-            String pdfName = "Export.pdf";
+            String pdfName = "Export" + Guid.NewGuid().ToString("N") + ".pdf";  //每次导出各用一个文件
             //generate the pdf file according to the data in the page
             string pdfUrl = HttpContext.Current.Server.MapPath("~/Content/") + pdfName;
             FileStream file = new FileStream(pdfUrl, FileMode.Create);   //使用新的文件流
@@ -32,7 +31,7 @@ namespace GALRAREN.Library.Core.Common
             BaseFont bfChinese = BaseFont.CreateFont(@"c:\windows\fonts\simsun.ttc,0", BaseFont.IDENTITY_H, true);//设置创建PDF对象字体
             iTextSharp.text.Font chFont = new iTextSharp.text.Font(bfChinese);
 
-            properties = typeof(T).GetProperties(); //获取实体的属性
+            PropertyInfo[] properties = typeof(T).GetProperties(); //获取实体的属性
             Table mTable = new Table(headNames.Count);  //创建表格列数
             ArrayList tempString = new ArrayList();
             ArrayList Keys = new ArrayList();
