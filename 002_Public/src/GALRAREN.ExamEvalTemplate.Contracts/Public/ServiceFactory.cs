@@ -18,14 +18,17 @@ namespace GALRAREN.ExamEvalTemplate.Contracts
         public static IExamEvalTemplateServices GetServiceBusiness(string endpointName)
         {
             IExamEvalTemplateServices channelService = CreateWCFInterface(endpointName);
-            if (_serviceBuiness.ContainsKey(endpointName))
+            lock (_serviceBuiness)
             {
-                channelService = _serviceBuiness[endpointName];
-            }
-            else
-            {
-                channelService = CreateWCFInterface(endpointName);
-                _serviceBuiness.Add(endpointName, channelService);
+                if (_serviceBuiness.ContainsKey(endpointName))
+                {
+                    channelService = _serviceBuiness[endpointName];
+                }
+                else
+                {
+                    channelService = CreateWCFInterface(endpointName);
+                    _serviceBuiness.Add(endpointName, channelService);
+                }
             }
             return channelService;
         }
