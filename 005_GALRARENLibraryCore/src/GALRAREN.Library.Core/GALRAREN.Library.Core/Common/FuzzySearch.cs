@@ -19,7 +19,7 @@ namespace GALRAREN.Library.Core.Common
                     for (int j = 0; j < results.Length; j++)
                     {
                         PropertyInfo p = entity.GetType().GetProperty(results[j]);
-                        string str = p.GetValue(entity, null).ToString();
+                        string str = Convert.ToString(p.GetValue(entity, null));
                         sb.Append(str).Append(",");
                     }
                 }
