@@ -135,7 +135,10 @@ namespace GALRAREN.Library.Core.Common
             Dictionary<string, int> dicRepeatInfo = new Dictionary<string, int>();
             for (int i = 0; i < dtInfo.Rows.Count; i++)
             {
-                dicRepeatInfo.Add(dtInfo.Rows[i][strField].ToString(), i);
+                if (!dicRepeatInfo.ContainsKey(dtInfo.Rows[i][strField].ToString()))
+                {
+                    dicRepeatInfo.Add(dtInfo.Rows[i][strField].ToString(), i);
+                }
             }
 
             return dicRepeatInfo;
@@ -197,7 +200,11 @@ namespace GALRAREN.Library.Core.Common
             dtInfo = new SQLHelper( strDBConnKey, false).ExecuteQuery(strQuery, CommandType.Text);
             for (int i = 0; i < dtInfo.Rows.Count; i++)
             {
-                dicInfo.Add(dtInfo.Rows[i][enThirdTable.RelatedName].ToString(), new Guid(dtInfo.Rows[i][enThirdTable.RelatedKey].ToString()));
+                string keyName = dtInfo.Rows[i][enThirdTable.RelatedName].ToString();
+                if (!dicInfo.ContainsKey(keyName))
+                {
+                    dicInfo.Add(keyName, new Guid(dtInfo.Rows[i][enThirdTable.RelatedKey].ToString()));
+                }
             }
 
             return dicInfo;

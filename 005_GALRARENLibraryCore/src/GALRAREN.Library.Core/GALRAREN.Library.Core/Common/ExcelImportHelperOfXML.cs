@@ -71,6 +71,7 @@ namespace GALRAREN.Library.Core.Common
                     }
                     sourceDataTable.Columns.Add(sheetConfig.PrimaryKey, pkdataType);
                 }
+                int thirdTableStart = dicThirdTable.Count;  //本Sheet的第一个中间表在dicThirdTable中的索引
                 // 遍历主表字段
                 for (int j = 0; j < columns.Count; j++)
                 {
@@ -83,6 +84,7 @@ namespace GALRAREN.Library.Core.Common
                     columnConfig.IsForeignKey = column.Attributes["isForeignKey"] != null ? column.Attributes["isForeignKey"].Value : "";
                     columnConfig.IsM2N = column.Attributes["isM2N"] != null ? column.Attributes["isM2N"].Value : "";
                     columnConfig.IsActive = column.Attributes["isActive"] != null ? column.Attributes["isActive"].Value : "";
+                    columnConfig.IsDefault = column.Attributes["isDefault"] != null ? column.Attributes["isDefault"].Value : "";
                     columnConfig.DataType = column.SelectSingleNode("./DataType") != null ? column.SelectSingleNode("./DataType").InnerText : "";
                     if (column.Attributes["conversionValue"] != null)
                     {
@@ -113,6 +115,10 @@ namespace GALRAREN.Library.Core.Common
                     if (columnConfig.IsDefault == "true")   //如果IsDefault=true'将其加入到默认值集合
                     {
                         dicDefaultValuelColumn.Add(columnConfig.Field, dicDefaultColumn[columnConfig.Field]);
+                        if (!sourceDataTable.Columns.Contains(columnConfig.Field))  //Excel中没有该列时添加，以便赋默认值
+                        {
+                            sourceDataTable.Columns.Add(columnConfig.Field);
+                        }
                     }
                     if (columnConfig.IsVerifyRepeat == "true") //IsVerifyRepeat='true'进行加入唯一字段集合
                     {
@@ -154,7 +160,7 @@ namespace GALRAREN.Library.Core.Common
                         listForeignKeyData.Add(QueryForeignInfo(forKey, availableField, strDBConn));
                         sourceDataTable.Columns.Add("F" + columnConfig.Field, GetTypeByString(columnConfig.DataType));
                     }
-                    int thirdTableIndex = 0;
+                    int thirdTableIndex = dicThirdTable.Count;
                     if (columnConfig.IsM2N == "true")  //IsM2N='true'将其加入到多对多字段集合
                     {
                         ImportThirdTableConfigEntity thirdTable = new ImportThirdTableConfigEntity();
@@ -165,12 +171,13 @@ namespace GALRAREN.Library.Core.Common
                         thirdTable.FirstPKType = column.SelectSingleNode("./ThirdTableFirstPK").Attributes["dataType"].Value.ToLower();
                         thirdTable.SecondPK = column.SelectSingleNode("./ThirdTableSecondPK").InnerText;
                         thirdTable.SecondPKType = column.SelectSingleNode("./ThirdTableSecondPK").Attributes["dataType"].Value.ToLower();
-                        thirdTable.isDefaultRelated = column.SelectSingleNode("./RelatedTable").Attributes != null ? column.SelectSingleNode("./RelatedTable").Attributes["isDefault"].Value : "";
+                        thirdTable.isDefaultRelated = column.SelectSingleNode("./RelatedTable").Attributes["isDefault"] != null ? column.SelectSingleNode("./RelatedTable").Attributes["isDefault"].Value : "";
                         thirdTable.RelatedTable = column.SelectSingleNode("./RelatedTable").InnerText;
                         thirdTable.RelatedKey = column.SelectSingleNode("./RelatedKey").InnerText;
                         thirdTable.RelatedName = column.SelectSingleNode("./RelatedName").InnerText;
                         thirdTable.Separator = column.Attributes["separator"] != null ? column.Attributes["separator"].Value : "";
                         thirdTable.dicField = new Dictionary<string, string>();
+                        thirdTable.dicDefaultField = new Dictionary<string, string>();
                         XmlNode thridColumnNode = column.SelectSingleNode("./ThirdColumns");
                         if (thridColumnNode != null)
                         {
@@ -210,6 +217,7 @@ namespace GALRAREN.Library.Core.Common
                         if (thirdTable.isDefaultRelated == "true")
                         {
                             dataTable.Columns[thirdTable.SecondPK].DefaultValue = dicDefaultColumn[thirdTable.SecondPK];
+                            listThirdTableSecondPK.Add(null);  //占位，使索引与多对多列一致
                         }
                         else
                         {
@@ -338,13 +346,23 @@ namespace GALRAREN.Library.Core.Common
                     if (bol)
                     {
                         int m2mIndex = 0;
+                        IList<DataRow> listThirdRow = new List<DataRow>();  //该行的中间表数据，全部对应成功后才加入
                         foreach (string key in dicM2MColumn.Keys)
                         {
                             ImportThirdTableConfigEntity thirdTableConfig = dicThirdTableConfig[key];
                             string[] strs = sourceDataTable.Rows[j][key].ToString().Split(thirdTableConfig.Separator.ToCharArray());
                             for (int x = 0; x < strs.Length; x++)
                             {
-                                DataRow dr = dicThirdTable[m2mIndex].NewRow();
+                                if (thirdTableConfig.isDefaultRelated != "true" && !listThirdTableSecondPK[m2mIndex].ContainsKey(strs[x]))
+                                {
+                                    AddErrorRow(ref errorDataTable, "指定的" + dicM2MColumn[key] + "在系统中不存在！", sourceDataTable.Rows[j]);
+                                    sourceDataTable.Rows.Remove(sourceDataTable.Rows[j]);
+                                    dataCount--;
+                                    j--;
+                                    bol = false;
+                                    break;
+                                }
+                                DataRow dr = dicThirdTable[thirdTableStart + m2mIndex].NewRow();
                                 if (thirdTableConfig.PrimaryKeyType == "guid")
                                 {
                                     dr[thirdTableConfig.PrimaryKey] = Guid.NewGuid();
@@ -365,9 +383,20 @@ namespace GALRAREN.Library.Core.Common
                                 {
                                     dr[thirdTableConfig.SecondPK] = listThirdTableSecondPK[m2mIndex][strs[x]];
                                 }
-                                dicThirdTable[m2mIndex].Rows.Add(dr);
+                                listThirdRow.Add(dr);
+                            }
+                            if (!bol)
+                            {
+                                break;
                             }
                             m2mIndex++;
+                        }
+                        if (bol)
+                        {
+                            foreach (DataRow dr in listThirdRow)
+                            {
+                                dr.Table.Rows.Add(dr);
+                            }
                         }
                     }
                 }

@@ -45,7 +45,11 @@ namespace GALRAREN.Library.Core.Common
 
             for (int i = 0; i < book.NumberOfSheets; i++)
             {
-                XmlNode sheetNode = root.SelectSingleNode("./Sheet");
+                XmlNode sheetNode = root.SelectNodes("./Sheet")[i];
+                if (sheetNode == null)  //工作簿中多于配置的Sheet不导入
+                {
+                    break;
+                }
                 ImportSheetConfigEntity entity = new ImportSheetConfigEntity();
                 XmlNodeList listNormalColumn = sheetNode.SelectNodes("./Column");
                 XmlNodeList listCombinationColumn = sheetNode.SelectNodes("./CombinationColumn");
@@ -135,12 +139,13 @@ namespace GALRAREN.Library.Core.Common
                 }
                 #endregion
 
+                int thirdTableStart = dicThirdTable.Count;  //本Sheet的第一个中间表在dicThirdTable中的索引
                 #region 只添加需要的列
                 for (int j = 0; j < table.Columns.Count; j++)
                 {
                     string deleteTabColumnName = table.Columns[j].ColumnName;
-                    string tempString = string.Format("Excel/Sheet/Column[@name='{0}']", deleteTabColumnName);
-                    XmlNode tempNode = xmlCofig.SelectSingleNode(tempString);
+                    string tempString = string.Format("./Column[@name='{0}']", deleteTabColumnName);
+                    XmlNode tempNode = sheetNode.SelectSingleNode(tempString);
                     if (tempNode == null)
                     {
                         continue;
@@ -175,6 +180,7 @@ namespace GALRAREN.Library.Core.Common
                     if (colEntity.IsActive == "false")
                     {
                         table.Columns.Remove(colEntity.Name);
+                        j--;  //后一列移到了当前位置
                     }
                     else
                     {
@@ -233,7 +239,7 @@ namespace GALRAREN.Library.Core.Common
 
                             table.Columns.Add(("F" + colEntity.Field), this.GetTypeByString(colEntity.DataType));
                         }
-                        int index = 0;
+                        int index = dicThirdTable.Count;
                         //需要对多对多字段进行换行还原数据操作
                         if (colEntity.IsM2N == "true")
                         {
@@ -245,12 +251,13 @@ namespace GALRAREN.Library.Core.Common
                             entityThirdTable.FirstPKType = tempNode.SelectSingleNode("./ThirdTableFirstPK").Attributes["dataType"].Value.ToLower();
                             entityThirdTable.SecondPK = tempNode.SelectSingleNode("./ThirdTableSecondPK").InnerText;
                             entityThirdTable.SecondPKType = tempNode.SelectSingleNode("./ThirdTableSecondPK").Attributes["dataType"].Value.ToLower();
-                            entityThirdTable.isDefaultRelated = tempNode.SelectSingleNode("./RelatedTable").Attributes != null ? tempNode.SelectSingleNode("./RelatedTable").Attributes["isDefault"].Value : "";
+                            entityThirdTable.isDefaultRelated = tempNode.SelectSingleNode("./RelatedTable").Attributes["isDefault"] != null ? tempNode.SelectSingleNode("./RelatedTable").Attributes["isDefault"].Value : "";
                             entityThirdTable.RelatedTable = tempNode.SelectSingleNode("./RelatedTable").InnerText;
                             entityThirdTable.RelatedKey = tempNode.SelectSingleNode("./RelatedKey").InnerText;
                             entityThirdTable.RelatedName = tempNode.SelectSingleNode("./RelatedName").InnerText;
                             entityThirdTable.Separator = tempNode.Attributes["separator"] != null ? tempNode.Attributes["separator"].Value : "";
                             entityThirdTable.dicField = new Dictionary<string, string>();
+                            entityThirdTable.dicDefaultField = new Dictionary<string, string>();
 
                             XmlNode nodeThrdColumns = tempNode.SelectSingleNode("./ThirdColumns");
                             if (nodeThrdColumns != null)
@@ -298,6 +305,7 @@ namespace GALRAREN.Library.Core.Common
                             if (entityThirdTable.isDefaultRelated == "true")
                             {
                                 tableThird.Columns[entityThirdTable.SecondPK].DefaultValue = dicDefaultColumn[entityThirdTable.SecondPK];
+                                listRelateInfo.Add(null);  //占位，使索引与多对多列一致
                             }
                             else
                             {
@@ -469,13 +477,23 @@ namespace GALRAREN.Library.Core.Common
                     if (isCanUpdata)
                     {
                         int k = 0;
+                        IList<DataRow> lisThirdRow = new List<DataRow>();  //该行的中间表数据，全部对应成功后才加入
                         foreach (string strKey in dicM2NColumn.Keys)
                         {
                             ImportThirdTableConfigEntity thirdTableEntity = dicM2NColumn[strKey];
                             string[] relatedSplit = table.Rows[nRow][strKey].ToString().Split(thirdTableEntity.Separator.ToCharArray());
                             for (int m = 0; m < relatedSplit.Length; m++)
                             {
-                                DataRow rowThird = dicThirdTable[k].NewRow();
+                                if (thirdTableEntity.isDefaultRelated != "true" && !listRelateInfo[k].ContainsKey(relatedSplit[m]))
+                                {
+                                    this.AddErrorRow(ref errorTable, "指定的" + dicSepratorColumn[strKey] + "在系统中不存在！", table.Rows[nRow]);
+                                    table.Rows.Remove(table.Rows[nRow]);
+                                    nextRow--;
+                                    nRow--;
+                                    isCanUpdata = false;
+                                    break;
+                                }
+                                DataRow rowThird = dicThirdTable[thirdTableStart + k].NewRow();
                                 if (thirdTableEntity.PrimaryKeyType == "guid")
                                     rowThird[thirdTableEntity.PrimaryKey] = Guid.NewGuid();
                                 else if (thirdTableEntity.PrimaryKeyType == "string")
@@ -489,10 +507,21 @@ namespace GALRAREN.Library.Core.Common
                                     rowThird[thirdTableEntity.SecondPK] = listRelateInfo[k][relatedSplit[m]];
                                 }
 
-                                dicThirdTable[k].Rows.Add(rowThird);
+                                lisThirdRow.Add(rowThird);
 
                             }
+                            if (!isCanUpdata)
+                            {
+                                break;
+                            }
                             k++;
+                        }
+                        if (isCanUpdata)
+                        {
+                            foreach (DataRow rowThird in lisThirdRow)
+                            {
+                                rowThird.Table.Rows.Add(rowThird);
+                            }
                         }
                     }
                     //对组合栏位中的值进行重新拼接添加到指点字段中操作
@@ -513,7 +542,7 @@ namespace GALRAREN.Library.Core.Common
                                 }
                                 if (columnValue != "")
                                 {
-                                    if (n != 0)
+                                    if (strValue.Length != 0 && dicSpeParseInfo.ContainsKey(tempField))
                                     {
                                         strValue.Append(dicSpeParseInfo[tempField]);
                                     }
