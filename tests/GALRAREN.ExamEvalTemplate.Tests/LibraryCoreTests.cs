@@ -4,9 +4,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using GALRAREN.ExamEvalTemplate.ViewModel;
 using GALRAREN.Library.Core.Common;
 using GALRAREN.Library.Core.DynamicTable;
+using GALRAREN.Library.Core.ImportConfigEntity;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using Xunit;
@@ -33,6 +35,11 @@ namespace GALRAREN.ExamEvalTemplate.Tests
             Assert.Equal("{\"total\":2,\"rows\":[{\"Name\":\"张三\",\"Score\":\"90\"},{\"Name\":\"Li\",\"Score\":\"75\"}]}", ToJson.DataSetToEasyUIJson(ds));
             Assert.Equal("[{\"Name\":\"张三\",\"Score\":\"90\"},{\"Name\":\"Li\",\"Score\":\"75\"}]", ToJson.DataSetToCommonJson(ds));
             Assert.Equal("{\"total\":0,\"rows\":[]}", ToJson.DataTableToEasyUIJson(Scores().Clone()));
+
+            DataTable text = new DataTable();
+            text.Columns.Add("Remark");
+            text.Rows.Add("He said \"hi\"\\\n");
+            Assert.Equal("[{\"Remark\":\"He said \\\"hi\\\"\\\\\\n\"}]", ToJson.DataTableToCommonJson(text));
         }
 
         private static ISheet Sheet(byte[] workbook, int index = 0)
@@ -74,6 +81,15 @@ namespace GALRAREN.ExamEvalTemplate.Tests
             Assert.Equal(new[] { "姓名", "分数" }, Row(table, 0));
             Assert.Equal(new[] { "张三", "90" }, Row(table, 1));
             Assert.Equal(2, table.LastRowNum);
+
+            // lists of two entity types exported at once each read their own properties
+            List<TemplateViewModel> templates = Enumerable.Repeat(rows[0], 500).ToList();
+            List<TemplateDetailsViewModel> details = Enumerable.Repeat(new TemplateDetailsViewModel { ScorePercent = "40%" }, 500).ToList();
+            NoSortHashTable detailsHead = new NoSortHashTable();
+            detailsHead.Add("ScorePercent", "分数百分比");
+            Task.WaitAll(
+                Task.Factory.StartNew(() => { for (int i = 0; i < 20; i++) Assert.Equal(new[] { "Unit 1", "期末" }, Row(Sheet(ExportManager.ExportExcel(templates, head)), 500)); }, TaskCreationOptions.LongRunning),
+                Task.Factory.StartNew(() => { for (int i = 0; i < 20; i++) Assert.Equal(new[] { "40%" }, Row(Sheet(ExportManager.ExportExcel(details, detailsHead)), 500)); }, TaskCreationOptions.LongRunning));
         }
 
         [Fact]
@@ -92,6 +108,33 @@ namespace GALRAREN.ExamEvalTemplate.Tests
             Assert.Throws<FileNotFoundException>(() => new ExcelImportOperator(false).ImportExcel(workbook, "NoSuchConfig", null, "TestDynamicTable"));
         }
 
+        /// <summary>The import's look-ups of the values already in the database (past the workbook).</summary>
+        private class ImportLookUps : ExcelImportHelperOfXML
+        {
+            public Dictionary<string, int> Existing(string table)
+            {
+                return QueryRepeatDataInfo(new ImportColumnConfigEntity { Field = "Name" }, null, table, "TestDynamicTable");
+            }
+
+            public Dictionary<string, Guid> Related(string table)
+            {
+                return QueryThirdRelateInfo(new ImportThirdTableConfigEntity { RelatedTable = table, RelatedKey = "Id", RelatedName = "Name" }, null, "TestDynamicTable");
+            }
+        }
+
+        [Fact]
+        public void ExcelImportLooksUpRepeatedNamesAndNulls()
+        {
+            string table = "T" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            SQLHelper sql = new SQLHelper("TestDynamicTable", true);
+            sql.ExecuteNonQuery("create table " + table + " (Id nvarchar(36), Name nvarchar(20))", CommandType.Text);
+            Guid first = Guid.NewGuid(), second = Guid.NewGuid();
+            sql.ExecuteNonQuery("insert into " + table + " (Id, Name) values ('" + first + "', N'数学'), ('" + second + "', N'数学')", CommandType.Text);
+            Assert.Equal(new[] { "数学" }, new ImportLookUps().Related(table).Keys.ToArray());
+            sql.ExecuteNonQuery("insert into " + table + " (Id, Name) values (null, null), (null, null)", CommandType.Text);
+            Assert.Equal(new[] { "", "数学" }, new ImportLookUps().Existing(table).Keys.OrderBy(k => k).ToArray());
+        }
+
         [Fact]
         public void FuzzySearchJoinsTheNamedProperties()
         {
@@ -102,6 +145,8 @@ namespace GALRAREN.ExamEvalTemplate.Tests
             };
             Assert.Equal("A,x,B,y", new FuzzySearch().GetLikeStr(rows, new[] { "TemplateName", "ListenType" }).ToString());
             Assert.Equal("", new FuzzySearch().GetLikeStr(new List<TemplateViewModel>(), new[] { "TemplateName" }).ToString());
+            Assert.Equal("C,", new FuzzySearch().GetLikeStr(new List<TemplateViewModel> { new TemplateViewModel { TemplateName = "C" } },
+                new[] { "TemplateName", "ListenType" }).ToString());
         }
 
         [Fact]

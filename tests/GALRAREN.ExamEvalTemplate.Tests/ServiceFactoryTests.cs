@@ -1,6 +1,9 @@
 using System;
+using System.Linq;
 using System.Runtime.Remoting.Messaging;
 using System.ServiceModel;
+using System.Threading;
+using System.Threading.Tasks;
 using GALRAREN.ExamEvalTemplate.BLL;
 using GALRAREN.ExamEvalTemplate.Contracts;
 using GALRAREN.ExamEvalTemplate.Host;
@@ -58,6 +61,24 @@ namespace GALRAREN.ExamEvalTemplate.Tests
             Assert.StartsWith("WCFExceptionFaultException", fault.Message);
             Assert.IsAssignableFrom<FaultException>(fault.InnerException);
             Assert.Throws<ArgumentNullException>(() => ServiceFactory.Create<IExamTemplateService>(""));
+        }
+
+        [Fact]
+        public void ThreadsAskingForANewEndpointAtOnceShareOneProxy()
+        {
+            for (int round = 0; round < 100; round++)
+            {
+                string endpoint = "Endpoint" + Guid.NewGuid().ToString("N");
+                using (Barrier start = new Barrier(4))
+                {
+                    Task<IExamEvalTemplateServices>[] callers = Enumerable.Range(0, 4).Select(i => Task.Factory.StartNew(() =>
+                    {
+                        start.SignalAndWait();
+                        return ServiceFactory.GetServiceBusiness(endpoint);
+                    }, TaskCreationOptions.LongRunning)).ToArray();
+                    Assert.All(callers, caller => Assert.Same(callers[0].Result, caller.Result));
+                }
+            }
         }
     }
 }
