@@ -53,7 +53,7 @@ namespace GALRAREN.ExamEvalTemplate.Tests
         }
 
         [Fact]
-        public void ExportManagerWritesAllFourWorkbooks()
+        public async Task ExportManagerWritesAllFourWorkbooks()
         {
             ISheet template = Sheet(ExportManager.ExportExcelTemplate(new ArrayList { "模板名称", "听力类型" }));
             Assert.Equal(new[] { "模板名称", "听力类型" }, Row(template, 0));
@@ -87,7 +87,7 @@ namespace GALRAREN.ExamEvalTemplate.Tests
             List<TemplateDetailsViewModel> details = Enumerable.Repeat(new TemplateDetailsViewModel { ScorePercent = "40%" }, 500).ToList();
             NoSortHashTable detailsHead = new NoSortHashTable();
             detailsHead.Add("ScorePercent", "分数百分比");
-            Task.WaitAll(
+            await Task.WhenAll(
                 Task.Factory.StartNew(() => { for (int i = 0; i < 20; i++) Assert.Equal(new[] { "Unit 1", "期末" }, Row(Sheet(ExportManager.ExportExcel(templates, head)), 500)); }, TaskCreationOptions.LongRunning),
                 Task.Factory.StartNew(() => { for (int i = 0; i < 20; i++) Assert.Equal(new[] { "40%" }, Row(Sheet(ExportManager.ExportExcel(details, detailsHead)), 500)); }, TaskCreationOptions.LongRunning));
         }
