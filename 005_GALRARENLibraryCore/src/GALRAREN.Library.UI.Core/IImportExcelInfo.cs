@@ -135,9 +135,10 @@ namespace GALRAREN.Library.Core.Common
             Dictionary<string, int> dicRepeatInfo = new Dictionary<string, int>();
             for (int i = 0; i < dtInfo.Rows.Count; i++)
             {
-                if (!dicRepeatInfo.ContainsKey(dtInfo.Rows[i][strField].ToString()))
+                string keyName = dtInfo.Rows[i][strField].ToString();
+                if (!dicRepeatInfo.ContainsKey(keyName))
                 {
-                    dicRepeatInfo.Add(dtInfo.Rows[i][strField].ToString(), i);
+                    dicRepeatInfo.Add(keyName, i);
                 }
             }
 
