@@ -9,7 +9,7 @@ namespace GALRAREN.ExamEvalTemplate.BLL
     public class ExamTemplateDetailsBll : BaseService<ExamTemplateDetailsEntity>, IExamTemplateDetailsBll
     {
 
-        public IExamTemplateDataDetailsEntityDal CurrentDal;
+        public IExamTemplateDetailsEntityDal CurrentDal;
         //加载数据
         public TemplateDetailsViewModel loadItem(string guid)
         {

@@ -11,14 +11,14 @@ namespace GALRAREN.ExamEvalTemplate.DAL
     {
         private readonly DbContext dbContext = new GALRARENExamEntities();
         private IExamTemplateEntityDal examTemplateEntityDal;
-        private IExamTemplateDataDetailsEntityDal examTemplateDetailsEntityDal;
+        private IExamTemplateDetailsEntityDal examTemplateDetailsEntityDal;
 
         public IExamTemplateEntityDal ExamTemplateEntityDal
         {
             get { return examTemplateEntityDal ?? (examTemplateEntityDal = new ExamTemplateEntityDal(dbContext)); }
         }
 
-        public IExamTemplateDataDetailsEntityDal ExamTemplateDetailsEntityDal
+        public IExamTemplateDetailsEntityDal ExamTemplateDetailsEntityDal
         {
             get { return examTemplateDetailsEntityDal ?? (examTemplateDetailsEntityDal = new ExamTemplateDetailsEntityDal(dbContext)); }
         }

@@ -4,7 +4,7 @@ using GALRAREN.ExamEvalTemplate.Model;
 
 namespace GALRAREN.ExamEvalTemplate.DAL
 {
-    public class ExamTemplateDetailsEntityDal : BaseDal<ExamTemplateDetailsEntity>, IExamTemplateDataDetailsEntityDal
+    public class ExamTemplateDetailsEntityDal : BaseDal<ExamTemplateDetailsEntity>, IExamTemplateDetailsEntityDal
     {
         public ExamTemplateDetailsEntityDal(DbContext dbContext) : base(dbContext)
         {

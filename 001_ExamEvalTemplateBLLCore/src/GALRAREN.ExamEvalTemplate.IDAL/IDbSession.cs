@@ -8,6 +8,6 @@ namespace GALRAREN.ExamEvalTemplate.IDAL
     public interface IDbSession : ICoreDbSession
     {
         IExamTemplateEntityDal ExamTemplateEntityDal { get; }
-        IExamTemplateDataDetailsEntityDal ExamTemplateDetailsEntityDal { get; }
+        IExamTemplateDetailsEntityDal ExamTemplateDetailsEntityDal { get; }
     }
 }

@@ -3,7 +3,7 @@ using GALRAREN.Library.Core;
 
 namespace GALRAREN.ExamEvalTemplate.IDAL
 {
-    public interface IExamTemplateDataDetailsEntityDal : ICoreBaseDal<ExamTemplateDetailsEntity>
+    public interface IExamTemplateDetailsEntityDal : ICoreBaseDal<ExamTemplateDetailsEntity>
     {
     }
 }
