@@ -13,10 +13,8 @@ namespace GALRAREN.ExamEvalTemplate.BLL
         //加载数据
         public TemplateDetailsViewModel loadItem(string guid)
         {
-            string str = guid;
-            ExamTemplateDetailsEntity etde = CurrentDal.LoadItems(s => s.TemplateDetailsId ==str).ToList().First();
-            TemplateDetailsViewModel tvd = new TemplateDetailsViewModel() { AddTime = etde.AddTime.Value, ScorePercent = etde.ScorePercent };
-            return tvd;
+            ExamTemplateDetailsEntity etde = CurrentDal.LoadItems(s => s.TemplateDetailsId == guid).ToList().First();
+            return new TemplateDetailsViewModel() { AddTime = etde.AddTime.Value, ScorePercent = etde.ScorePercent };
         }
 
         public override void SetCurrentDal()
