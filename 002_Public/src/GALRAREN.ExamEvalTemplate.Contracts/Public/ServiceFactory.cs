@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GALRAREN.ExamEvalTemplate.Contracts;
 
 namespace GALRAREN.ExamEvalTemplate.Contracts
 {
@@ -8,7 +7,7 @@ namespace GALRAREN.ExamEvalTemplate.Contracts
     /// </summary>
     public class ServiceFactory
     {
-		private static readonly SortedList<string, IExamEvalTemplateServices> _serviceBuiness
+		private static readonly SortedList<string, IExamEvalTemplateServices> _serviceBusiness
             = new SortedList<string, IExamEvalTemplateServices>();
         /// <summary>
 		/// 的服务业务功能。
@@ -17,17 +16,17 @@ namespace GALRAREN.ExamEvalTemplate.Contracts
 		/// <returns></returns>
         public static IExamEvalTemplateServices GetServiceBusiness(string endpointName)
         {
-            IExamEvalTemplateServices channelService = CreateWCFInterface(endpointName);
-            lock (_serviceBuiness)
+            IExamEvalTemplateServices channelService;
+            lock (_serviceBusiness)
             {
-                if (_serviceBuiness.ContainsKey(endpointName))
+                if (_serviceBusiness.ContainsKey(endpointName))
                 {
-                    channelService = _serviceBuiness[endpointName];
+                    channelService = _serviceBusiness[endpointName];
                 }
                 else
                 {
                     channelService = CreateWCFInterface(endpointName);
-                    _serviceBuiness.Add(endpointName, channelService);
+                    _serviceBusiness.Add(endpointName, channelService);
                 }
             }
             return channelService;

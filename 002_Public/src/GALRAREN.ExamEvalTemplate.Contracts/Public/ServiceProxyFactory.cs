@@ -67,14 +67,14 @@ namespace GALRAREN.ExamEvalTemplate.Contracts
             T transparentProxy = ChannelFactoryCreator.Create<T>(_endpointName).CreateChannel();
             var methodMessage = (IMethodCallMessage)msg;
             IMethodReturnMessage message = null;
-            var arges = Array.CreateInstance(typeof(Object), methodMessage.Args.Length) as object[];
-            methodMessage.Args.CopyTo(arges, 0);
+            var args = new object[methodMessage.Args.Length];
+            methodMessage.Args.CopyTo(args, 0);
             try
             {
-                Object returnValue = methodMessage.MethodBase.Invoke(transparentProxy, arges);
+                Object returnValue = methodMessage.MethodBase.Invoke(transparentProxy, args);
                 message = new ReturnMessage(returnValue,
-                                            arges,
-                                            arges.Length,
+                                            args,
+                                            args.Length,
                                             methodMessage.LogicalCallContext,
                                             methodMessage);
                 ((ICommunicationObject)transparentProxy).Close();
