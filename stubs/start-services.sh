@@ -23,7 +23,7 @@ if ! up 14330; then
   dotnet build stubs/SqlServer/SqlServer.csproj -c Release -o stubs/SqlServer/bin/run -v q -nologo
   nohup dotnet stubs/SqlServer/bin/run/SqlServer.dll --port 14330 \
     --postgres "Host=127.0.0.1;Port=5432;Username=galraren;Password=galraren;Database=galraren" \
-    --init 003_GALRARENExamEvalTemplateModel/src/Exam.Model/GALRARENExamModel.sql \
+    --init 003_GALRARENExamEvalTemplateModel/src/GALRAREN.ExamEvalTemplate.Model/GALRARENExamModel.sql \
     ${SQLSERVER_STANDIN_ARGS:-} > stubs/SqlServer/bin/standin.log 2>&1 &
   for i in $(seq 60); do up 14330 && break; sleep 1; done
   up 14330 || { cat stubs/SqlServer/bin/standin.log; exit 1; }
