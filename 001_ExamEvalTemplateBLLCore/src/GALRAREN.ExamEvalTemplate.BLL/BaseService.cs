@@ -27,8 +27,8 @@ namespace GALRAREN.ExamEvalTemplate.BLL
                 idbsession = SpringHelper.GetObject<ICoreDbSession>("DbSession");
                 CallContext.SetData("DbSession", idbsession);
             }
-            MyBasedbSession = idbsession;
-            this.DbSession = (IDbSession)MyBasedbSession;
+            MyBaseDbSession = idbsession;
+            this.DbSession = (IDbSession)MyBaseDbSession;
         }
 
 

@@ -8,7 +8,7 @@ namespace GALRAREN.Library.Core
     public abstract class CoreBaseService<T> : ICoreBaseService<T>
        where T : class,new()
     {
-        public ICoreDbSession MyBasedbSession;
+        public ICoreDbSession MyBaseDbSession;
         public ICoreBaseDal<T> MyBaseCurrentDal;
 
 
@@ -69,7 +69,7 @@ namespace GALRAREN.Library.Core
         public bool Add(T entity)
         {
             MyBaseCurrentDal.Add(entity);
-            return MyBasedbSession.SaveChanges() > 0;
+            return MyBaseDbSession.SaveChanges() > 0;
         }
 
         public bool AddCollection(IList<T> list)
@@ -78,19 +78,19 @@ namespace GALRAREN.Library.Core
             {
                 MyBaseCurrentDal.Add(entity);
             }
-            return MyBasedbSession.SaveChanges() > 0;
+            return MyBaseDbSession.SaveChanges() > 0;
         }
 
         public bool Update(T entity)
         {
             MyBaseCurrentDal.Update(entity);
-            return MyBasedbSession.SaveChanges() > 0;
+            return MyBaseDbSession.SaveChanges() > 0;
         }
 
         public bool Update(T entity, params string[] proNames)
         {
             MyBaseCurrentDal.Update(entity, proNames);
-            return MyBasedbSession.SaveChanges() > 0;
+            return MyBaseDbSession.SaveChanges() > 0;
         }
 
         /// <summary>
@@ -102,25 +102,25 @@ namespace GALRAREN.Library.Core
         public bool Update(T entity, Expression<Func<T, bool>> whereLambda, params string[] modifiedProNames)
         {
             MyBaseCurrentDal.Update(entity, whereLambda, modifiedProNames);
-            return MyBasedbSession.SaveChanges() > 0;
+            return MyBaseDbSession.SaveChanges() > 0;
         }
 
         public bool Delete(T entity)
         {
             MyBaseCurrentDal.Delete(entity);
-            return MyBasedbSession.SaveChanges() > 0;
+            return MyBaseDbSession.SaveChanges() > 0;
         }
 
         public bool DelBy(Expression<Func<T, bool>> delWhere)
         {
             MyBaseCurrentDal.DelBy(delWhere);
-            return MyBasedbSession.SaveChanges() > 0;
+            return MyBaseDbSession.SaveChanges() > 0;
         }
 
         public bool ExecuteSqlCommand(string strSql)
         {
             MyBaseCurrentDal.ExecuteSqlCommand(strSql);
-            return MyBasedbSession.SaveChanges() > 0;
+            return MyBaseDbSession.SaveChanges() > 0;
         }
 
         #endregion

@@ -43,17 +43,17 @@ namespace GALRAREN.Library.Core.Common
             HSSFRow row = sheet.CreateRow(0) as HSSFRow;
             MemoryStream stream = new MemoryStream();
             PropertyInfo[] properties = typeof(T).GetProperties();
-            ArrayList tempString = new ArrayList();
+            ArrayList headers = new ArrayList();
             ArrayList Keys = new ArrayList();
             foreach (string key in headNames.Keys) //keep the header and key in head in sequence key is property name and head is the header
             {
                 Keys.Add(key);
-                tempString.Add(headNames[key]);
+                headers.Add(headNames[key]);
             }
             //set the excel head
-            for (int i = 0; i < tempString.Count; i++)
+            for (int i = 0; i < headers.Count; i++)
             {
-                row.CreateCell(i).SetCellValue(tempString[i].ToString());
+                row.CreateCell(i).SetCellValue(headers[i].ToString());
             }
             //set the data in  the excel
             try

@@ -33,17 +33,17 @@ namespace GALRAREN.Library.Core.Common
 
             PropertyInfo[] properties = typeof(T).GetProperties(); //获取实体的属性
             Table mTable = new Table(headNames.Count);  //创建表格列数
-            ArrayList tempString = new ArrayList();
+            ArrayList headers = new ArrayList();
             ArrayList Keys = new ArrayList();
             foreach (string key in headNames.Keys) //keep the header and key in head in sequence key is property name and head is the header
             {
                 Keys.Add(key);
-                tempString.Add(headNames[key]);
+                headers.Add(headNames[key]);
             }
             //colunms
-            for (int i = 0; i < tempString.Count; i++)
+            for (int i = 0; i < headers.Count; i++)
             {
-                string cell_str = tempString[i].ToString();
+                string cell_str = headers[i].ToString();
                 Phrase p = new Phrase(cell_str, chFont);
                 Cell c = new Cell(p);
                 mTable.AddCell(c);
@@ -69,9 +69,9 @@ namespace GALRAREN.Library.Core.Common
 
             }
             //will the content append to the doc object
-            Paragraph paraph = new Paragraph("", new Font(bfChinese));
-            paraph.Add(mTable);
-            doc.Add(paraph);
+            Paragraph paragraph = new Paragraph("", new Font(bfChinese));
+            paragraph.Add(mTable);
+            doc.Add(paragraph);
             doc.Close();
             pdfwriter.Close();
             return pdfUrl;

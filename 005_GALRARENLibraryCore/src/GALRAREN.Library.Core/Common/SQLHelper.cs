@@ -202,9 +202,9 @@ namespace GALRAREN.Library.Core.Common
             cmd.Transaction = myTrans;
             try
             {
-                foreach (string varSqlVlue in varSqlList)
+                foreach (string varSqlValue in varSqlList)
                 {
-                    cmd.CommandText = varSqlVlue;
+                    cmd.CommandText = varSqlValue;
                     cmd.ExecuteNonQuery();
                 }
                 myTrans.Commit();

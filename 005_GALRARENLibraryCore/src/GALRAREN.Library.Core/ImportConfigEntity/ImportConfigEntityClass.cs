@@ -40,13 +40,13 @@ namespace GALRAREN.Library.Core.ImportConfigEntity
         /// <summary>
         /// 引用表字段可配置字段实体
         /// </summary>
-        private ImportAvailableFieldConfigEntity _enAvaliableFieldConfig;
+        private ImportAvailableFieldConfigEntity _enAvailableFieldConfig;
         /// <summary>
         /// 引用表字段可配置字段实体
         /// </summary>
-        public ImportAvailableFieldConfigEntity enAvaliableFieldConfig {
-            get{ return _enAvaliableFieldConfig; }
-            set { _enAvaliableFieldConfig= value; }
+        public ImportAvailableFieldConfigEntity enAvailableFieldConfig {
+            get{ return _enAvailableFieldConfig; }
+            set { _enAvailableFieldConfig= value; }
         }
     }
     /// <summary>

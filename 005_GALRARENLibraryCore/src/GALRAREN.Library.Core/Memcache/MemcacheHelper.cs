@@ -59,7 +59,7 @@ namespace GALRAREN.Library.Core.Memcache
             if (!string.IsNullOrEmpty(resultvalue))
             {
                 //调用已定义反序列化方法，得到返回的对象
-                obj = Desrialize<T>(obj, resultvalue);
+                obj = Deserialize<T>(obj, resultvalue);
             }
             return obj;//返回指定的泛型对象
         }
@@ -101,7 +101,7 @@ namespace GALRAREN.Library.Core.Memcache
         /// <param name="obj"></param>
         /// <param name="str"></param>
         /// <returns></returns>
-        public static T Desrialize<T>(T obj, string str)
+        public static T Deserialize<T>(T obj, string str)
         {
             try
             {
@@ -247,17 +247,17 @@ namespace GALRAREN.Library.Core.Memcache
         /// <returns></returns>
         public static IDictionary<string, object> Get(IEnumerable<string> keys)
         {
-            List<string> ls = new List<string>();
-            List<object> object1 = new List<object>();
+            List<string> keyList = new List<string>();
+            List<object> values = new List<object>();
             IDictionary<string, object> dic = new Dictionary<string, object>();
             foreach (string key in keys)
             {
-                ls.Add(key);
+                keyList.Add(key);
             }
-            for (int i = 0; i < ls.Count(); i++)
+            for (int i = 0; i < keyList.Count(); i++)
             {
-                object1.Add(mc.Get(ls[i]));
-                dic.Add(ls[i], object1[i]);
+                values.Add(mc.Get(keyList[i]));
+                dic.Add(keyList[i], values[i]);
             }
             return dic;
 
