@@ -69,8 +69,7 @@ namespace GALRAREN.Library.Core.Common
                 }
             }
 
-            DataTable dtableTemp = myDataSet.Tables["ExcelInfo"].DefaultView.ToTable();
-            return dtableTemp;
+            return myDataSet.Tables["ExcelInfo"].DefaultView.ToTable();
         }
 
         /// <summary>
@@ -163,8 +162,7 @@ namespace GALRAREN.Library.Core.Common
                 strQuery = "select " + enForeignConfig.FieldName + ", " + enForeignConfig.PrimaryKey + " from " + enForeignConfig.TableName;
             }
 
-            DataTable dtInfo = new DataTable();
-            dtInfo = new SQLHelper( strDBConnKey, false).ExecuteQuery(strQuery, CommandType.Text);
+            DataTable dtInfo = new SQLHelper(strDBConnKey, false).ExecuteQuery(strQuery, CommandType.Text);
             Dictionary<string, Guid> dicInfo = new Dictionary<string, Guid>();
             for (int i = 0; i < dtInfo.Rows.Count; i++)
             {
@@ -197,8 +195,7 @@ namespace GALRAREN.Library.Core.Common
             }
 
             Dictionary<string, Guid> dicInfo = new Dictionary<string, Guid>();
-            DataTable dtInfo = new DataTable();
-            dtInfo = new SQLHelper( strDBConnKey, false).ExecuteQuery(strQuery, CommandType.Text);
+            DataTable dtInfo = new SQLHelper(strDBConnKey, false).ExecuteQuery(strQuery, CommandType.Text);
             for (int i = 0; i < dtInfo.Rows.Count; i++)
             {
                 string keyName = dtInfo.Rows[i][enThirdTable.RelatedName].ToString();

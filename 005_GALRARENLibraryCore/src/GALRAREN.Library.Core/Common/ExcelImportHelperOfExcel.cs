@@ -22,8 +22,8 @@ namespace GALRAREN.Library.Core.Common
 
             using (FileStream fs = new FileStream(strPath, FileMode.Open, FileAccess.Read))
             {
-                string strSufix = Path.GetExtension(strPath);
-                if (strSufix.Equals(".xls", StringComparison.OrdinalIgnoreCase))
+                string strSuffix = Path.GetExtension(strPath);
+                if (strSuffix.Equals(".xls", StringComparison.OrdinalIgnoreCase))
                 {
                     book = new HSSFWorkbook(fs);
                 }
@@ -68,12 +68,12 @@ namespace GALRAREN.Library.Core.Common
                 string strColumnError = "";
                 string strDupError = "";
 
-                Dictionary<string, string> dicNeccessColunm = new Dictionary<string, string>();
+                Dictionary<string, string> dicNecessaryColumn = new Dictionary<string, string>();
                 Dictionary<string, string> dicVerifyRepeatColumnOfExcel = new Dictionary<string, string>();
                 IList<ImportColumnConfigEntity> lisForeignKeyColumn = new List<ImportColumnConfigEntity>();
                 Dictionary<string, string> dicSpeParseInfo = new Dictionary<string, string>();
                 Dictionary<string, IList<string>> dicCombinationColumn = new Dictionary<string, IList<string>>();
-                Dictionary<string, string> dicSepratorColumn = new Dictionary<string, string>();
+                Dictionary<string, string> dicSeparatorColumn = new Dictionary<string, string>();
                 #region 验证数据库中是否存在重复
                 IList<Dictionary<string, int>> lisColumnRepeatInfo = new List<Dictionary<string, int>>();
                 IList<Dictionary<string, Guid>> listForeignInfo = new List<Dictionary<string, Guid>>();
@@ -190,7 +190,7 @@ namespace GALRAREN.Library.Core.Common
                         }
                         if (colEntity.IsNecessary == "true") //设置为必填
                         {
-                            dicNeccessColunm.Add(colEntity.Field, colEntity.Name);
+                            dicNecessaryColumn.Add(colEntity.Field, colEntity.Name);
                         }
 
                         if (colEntity.IsVerifyRepeat == "true")
@@ -295,7 +295,7 @@ namespace GALRAREN.Library.Core.Common
                                 availableFieldEntity.Value = nodeAvailableField.Attributes["enableValue"] != null ? nodeAvailableField.Attributes["enableValue"].Value : "";
                             }
 
-                            dicSepratorColumn.Add(colEntity.Field, colEntity.Name);
+                            dicSeparatorColumn.Add(colEntity.Field, colEntity.Name);
 
                             DataTable tableThird = new DataTable(entityThirdTable.ThirdTable);
                             tableThird.Columns.Add(entityThirdTable.PrimaryKey, GetTypeByString(entityThirdTable.PrimaryKeyType));
@@ -382,11 +382,11 @@ namespace GALRAREN.Library.Core.Common
                     #endregion
 
                     #region 添加到错误的Table中
-                    foreach (string strKey in dicNeccessColunm.Keys)
+                    foreach (string strKey in dicNecessaryColumn.Keys)
                     {
                         if (table.Rows[nRow][strKey].ToString().Trim() == "")
                         {
-                            this.AddErrorRow(ref errorTable, dicNeccessColunm[strKey] + "为必填数据!", table.Rows[nRow]);
+                            this.AddErrorRow(ref errorTable, dicNecessaryColumn[strKey] + "为必填数据!", table.Rows[nRow]);
                             table.Rows.Remove(table.Rows[nRow]);
                             nextRow--;
                             nRow--;
@@ -486,7 +486,7 @@ namespace GALRAREN.Library.Core.Common
                             {
                                 if (thirdTableEntity.isDefaultRelated != "true" && !listRelateInfo[k].ContainsKey(relatedSplit[m]))
                                 {
-                                    this.AddErrorRow(ref errorTable, "指定的" + dicSepratorColumn[strKey] + "在系统中不存在！", table.Rows[nRow]);
+                                    this.AddErrorRow(ref errorTable, "指定的" + dicSeparatorColumn[strKey] + "在系统中不存在！", table.Rows[nRow]);
                                     table.Rows.Remove(table.Rows[nRow]);
                                     nextRow--;
                                     nRow--;

@@ -46,16 +46,16 @@ namespace GALRAREN.Library.Core.Common
                 XmlNodeList columns = sheetNode.SelectNodes("./Column");
                 string strInformation = "";
                 string strRepeatInformation = "";
-                Dictionary<string, string> dicVerifyNecessatyColumn = new Dictionary<string, string>();  //IsNecessary='true' 验证数据必填       
+                Dictionary<string, string> dicVerifyNecessaryColumn = new Dictionary<string, string>();  //IsNecessary='true' 验证数据必填       
                 Dictionary<string, string> dicVerifyRepeatColumn = new Dictionary<string, string>();   //IsVerifyRepeat='true',验证唯一性数据
                 IList<ImportColumnConfigEntity> listMultiColumn = new List<ImportColumnConfigEntity>();  //IsForeignKey='true',要查找替换的列  一对多
                 Dictionary<string, string> dicM2MColumn = new Dictionary<string, string>();
-                IList<Dictionary<string, int>> listDBColumString = new List<Dictionary<string, int>>();
+                IList<Dictionary<string, int>> listDBColumnString = new List<Dictionary<string, int>>();
                 IList<Dictionary<string, Guid>> listForeignKeyData = new List<Dictionary<string, Guid>>();  //存储导入的一对多列数据中，anme-ID键值对
                 IList<Dictionary<string, Guid>> listThirdTableSecondPK = new List<Dictionary<string, Guid>>();  //存储导入的第二主键Name-ID键值对
                 Dictionary<ImportColumnConfigEntity, Dictionary<string, string>> dicConversionValue = new Dictionary<ImportColumnConfigEntity, Dictionary<string, string>>();
                 Dictionary<string, ImportThirdTableConfigEntity> dicThirdTableConfig = new Dictionary<string, ImportThirdTableConfigEntity>();
-                Dictionary<string, string> dicDefaultValuelColumn = new Dictionary<string, string>();             //导入默认值            
+                Dictionary<string, string> dicDefaultValueColumn = new Dictionary<string, string>();             //导入默认值            
                 string strAllUniqueFieldXPath = string.Format("Column[@field='{0}']", sheetConfig.PrimaryKey);
                 XmlNode PKNode = sheetNode.SelectSingleNode(strAllUniqueFieldXPath);
                 if (PKNode == null)
@@ -110,11 +110,11 @@ namespace GALRAREN.Library.Core.Common
                     }
                     if (columnConfig.IsNecessary == "true")   //如果IsNecessa='true'进行加入到必填字段集合
                     {
-                        dicVerifyNecessatyColumn.Add(columnConfig.Field, columnConfig.Name);
+                        dicVerifyNecessaryColumn.Add(columnConfig.Field, columnConfig.Name);
                     }
                     if (columnConfig.IsDefault == "true")   //如果IsDefault=true'将其加入到默认值集合
                     {
-                        dicDefaultValuelColumn.Add(columnConfig.Field, dicDefaultColumn[columnConfig.Field]);
+                        dicDefaultValueColumn.Add(columnConfig.Field, dicDefaultColumn[columnConfig.Field]);
                         if (!sourceDataTable.Columns.Contains(columnConfig.Field))  //Excel中没有该列时添加，以便赋默认值
                         {
                             sourceDataTable.Columns.Add(columnConfig.Field);
@@ -127,17 +127,17 @@ namespace GALRAREN.Library.Core.Common
                         {
                             throw new Exception("Excel中有相同的" + strRepeatInformation);
                         }
-                        XmlNode availableFieldNode1 = column.SelectSingleNode("./AvailableField");     //获取可用字段
+                        XmlNode availableFieldNode = column.SelectSingleNode("./AvailableField");     //获取可用字段
                         ImportAvailableFieldConfigEntity availableField = null;
-                        if (availableFieldNode1 != null && availableFieldNode1.Attributes["isExistAvailableField"].Value == "true")
+                        if (availableFieldNode != null && availableFieldNode.Attributes["isExistAvailableField"].Value == "true")
                         {
                             availableField = new ImportAvailableFieldConfigEntity();
                             availableField.IsExistAvailableField = "true";
-                            availableField.Field = availableFieldNode1.InnerText;
-                            availableField.Value = availableFieldNode1.Attributes["enableValue"] != null ? availableFieldNode1.Attributes["enableValue"].Value : "";
+                            availableField.Field = availableFieldNode.InnerText;
+                            availableField.Value = availableFieldNode.Attributes["enableValue"] != null ? availableFieldNode.Attributes["enableValue"].Value : "";
                         }
                         dicVerifyRepeatColumn.Add(columnConfig.Field, columnConfig.Name);
-                        listDBColumString.Add(QueryRepeatDataInfo(columnConfig, availableField, sheetConfig.TableName, strDBConn));
+                        listDBColumnString.Add(QueryRepeatDataInfo(columnConfig, availableField, sheetConfig.TableName, strDBConn));
                     }
                     if (columnConfig.IsForeignKey == "true")  //IsForeignKey='true' 进行加入要替换的特定列-- 一对多
                     {
@@ -200,14 +200,14 @@ namespace GALRAREN.Library.Core.Common
                                 }
                             }
                         }
-                        XmlNode availableFieldNode2 = column.SelectSingleNode("./AvailableField");     //获取可用字段
+                        XmlNode availableFieldNode = column.SelectSingleNode("./AvailableField");     //获取可用字段
                         ImportAvailableFieldConfigEntity availableField = null;
-                        if (availableFieldNode2 != null && availableFieldNode2.Attributes["isExistAvailableField"].Value == "true")
+                        if (availableFieldNode != null && availableFieldNode.Attributes["isExistAvailableField"].Value == "true")
                         {
                             availableField = new ImportAvailableFieldConfigEntity();
                             availableField.IsExistAvailableField = "true";
-                            availableField.Field = availableFieldNode2.InnerText;
-                            availableField.Value = availableFieldNode2.Attributes["enableValue"] != null ? availableFieldNode2.Attributes["enableValue"].Value : "";
+                            availableField.Field = availableFieldNode.InnerText;
+                            availableField.Value = availableFieldNode.Attributes["enableValue"] != null ? availableFieldNode.Attributes["enableValue"].Value : "";
                         }
                         dicM2MColumn.Add(columnConfig.Field, columnConfig.Name);
                         DataTable dataTable = new DataTable(thirdTable.ThirdTable);
@@ -256,11 +256,11 @@ namespace GALRAREN.Library.Core.Common
                         }
                     }
                     //验证数据的必填项，并将验证错误数据转入错误内容集合并移除该行 放在dataTable循环第一位
-                    foreach (string key in dicVerifyNecessatyColumn.Keys)
+                    foreach (string key in dicVerifyNecessaryColumn.Keys)
                     {
                         if (sourceDataTable.Rows[j][key].ToString().Trim() == "")
                         {
-                            AddErrorRow(ref errorDataTable, dicVerifyNecessatyColumn[key] + "为必填数据!", sourceDataTable.Rows[j]);
+                            AddErrorRow(ref errorDataTable, dicVerifyNecessaryColumn[key] + "为必填数据!", sourceDataTable.Rows[j]);
                             sourceDataTable.Rows.RemoveAt(j);
                             dataCount--;
                             j--;
@@ -273,7 +273,7 @@ namespace GALRAREN.Library.Core.Common
                         int repeatIndex = 0;
                         foreach (string key in dicVerifyRepeatColumn.Keys)
                         {
-                            if (listDBColumString[repeatIndex].ContainsKey(sourceDataTable.Rows[j][key].ToString().Trim()))
+                            if (listDBColumnString[repeatIndex].ContainsKey(sourceDataTable.Rows[j][key].ToString().Trim()))
                             {
                                 AddErrorRow(ref errorDataTable, "该行的" + dicVerifyRepeatColumn[key] + "值在系统中已经存在！",
                                        sourceDataTable.Rows[j]);
@@ -289,9 +289,9 @@ namespace GALRAREN.Library.Core.Common
                     //将默认字段赋值进去
                     if (bol)
                     {
-                        foreach (string key in dicDefaultValuelColumn.Keys)
+                        foreach (string key in dicDefaultValueColumn.Keys)
                         {
-                            sourceDataTable.Rows[j][key] = dicDefaultValuelColumn[key];
+                            sourceDataTable.Rows[j][key] = dicDefaultValueColumn[key];
                         }
                     }
                     if (bol)
