@@ -15,8 +15,8 @@ namespace GALRAREN.Library.Core.Common
         public static byte[] ExportExcelTemplate(ArrayList headNames)
         {
             HSSFWorkbook book = new HSSFWorkbook();
-            HSSFSheet sheet = book.CreateSheet() as HSSFSheet;
-            HSSFRow Row = sheet.CreateRow(0) as HSSFRow;
+            ISheet sheet = book.CreateSheet();
+            IRow Row = sheet.CreateRow(0);
             MemoryStream stream = new MemoryStream();
             for (int i = 0; i < headNames.Count; i++)
             {
@@ -39,8 +39,8 @@ namespace GALRAREN.Library.Core.Common
         public static byte[] ExportExcel<T>(List<T> entityList, Hashtable headNames)
         {
             HSSFWorkbook book = new HSSFWorkbook();
-            HSSFSheet sheet = book.CreateSheet() as HSSFSheet;
-            HSSFRow row = sheet.CreateRow(0) as HSSFRow;
+            ISheet sheet = book.CreateSheet();
+            IRow row = sheet.CreateRow(0);
             MemoryStream stream = new MemoryStream();
             PropertyInfo[] properties = typeof(T).GetProperties();
             ArrayList headers = new ArrayList();
@@ -60,7 +60,7 @@ namespace GALRAREN.Library.Core.Common
             {
                 for (int i = 0; i < entityList.Count; i++)
                 {
-                    HSSFRow temprow = sheet.CreateRow(i + 1) as HSSFRow;
+                    IRow temprow = sheet.CreateRow(i + 1);
                     for (int j = 0; j < Keys.Count; j++)
                     {
                         for (int k = 0; k < properties.Length; k++)
@@ -103,8 +103,8 @@ namespace GALRAREN.Library.Core.Common
             for (int i = 1; i <= listSheetName.Count; i++)
             {
                 string sheetName = listSheetName[i - 1].ToString();
-                HSSFSheet sheet = book.CreateSheet(sheetName) as HSSFSheet;
-                HSSFRow Row = sheet.CreateRow(0) as HSSFRow;
+                ISheet sheet = book.CreateSheet(sheetName);
+                IRow Row = sheet.CreateRow(0);
                 for (int j = 1; j <= listColumns[i-1].Count; j++)
                 {
                     Row.CreateCell(j - 1).SetCellValue(listColumns[i-1][j-1].ToString());
@@ -121,8 +121,8 @@ namespace GALRAREN.Library.Core.Common
         public static byte[] ExportExcel(DataTable ExcelData, string[] HeadName)
         {
             HSSFWorkbook book = new HSSFWorkbook();
-            HSSFSheet sheet = book.CreateSheet() as HSSFSheet;
-            HSSFRow Row = sheet.CreateRow(0) as HSSFRow;
+            ISheet sheet = book.CreateSheet();
+            IRow Row = sheet.CreateRow(0);
             MemoryStream stream = new MemoryStream();
             for (int i = 0; i < HeadName.Length; i++)
             {
@@ -131,7 +131,7 @@ namespace GALRAREN.Library.Core.Common
             int RowCount = 1;
             foreach (DataRow dr in ExcelData.Rows)
             {
-                HSSFRow tempRow = sheet.CreateRow(RowCount) as HSSFRow;
+                IRow tempRow = sheet.CreateRow(RowCount);
                 for (int i = 0; i < HeadName.Length; i++)
                 {
                     tempRow.CreateCell(i).SetCellValue(dr[i].ToString());

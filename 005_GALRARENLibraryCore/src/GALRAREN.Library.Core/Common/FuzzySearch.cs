@@ -19,8 +19,7 @@ namespace GALRAREN.Library.Core.Common
                     for (int j = 0; j < results.Length; j++)
                     {
                         PropertyInfo p = entity.GetType().GetProperty(results[j]);
-                        string str = Convert.ToString(p.GetValue(entity, null));
-                        sb.Append(str).Append(",");
+                        sb.Append(Convert.ToString(p.GetValue(entity, null))).Append(",");
                     }
                 }
                 sb.Remove(sb.Length - 1, 1);

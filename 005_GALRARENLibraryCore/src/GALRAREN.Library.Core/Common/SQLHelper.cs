@@ -244,7 +244,7 @@ namespace GALRAREN.Library.Core.Common
                         ///备注：（1）关系为1对1，不能将2个或多个列绑定到同一个目标表中。
                         ///如果源和目标的行数不相等，程序抛出异常
                         ///（2）如果源数据表列数是目标表列数的一个子集，在列标记中，需要指定列的标记方式和数据表达的顺序一致
-                        sqlBC.ColumnMappings.Add(dtColum[i].ColumnName.ToString(), dtColum[i].ColumnName.ToString());
+                        sqlBC.ColumnMappings.Add(dtColum[i].ColumnName, dtColum[i].ColumnName);
                     }
                     try
                     {

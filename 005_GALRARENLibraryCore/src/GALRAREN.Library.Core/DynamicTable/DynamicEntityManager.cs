@@ -27,7 +27,7 @@ namespace GALRAREN.Library.Core.DynamicTable
                 entity.RowInfo = new Dictionary<string, string>();
                 for (int j = 0; j < dt.Columns.Count; j++)
                 {
-                    entity.RowInfo.Add(dt.Columns[j].ColumnName.ToString(), dt.Rows[i][j].ToString());
+                    entity.RowInfo.Add(dt.Columns[j].ColumnName, dt.Rows[i][j].ToString());
                 }
                 dynamicEntities.Add(entity);
             }

@@ -17,7 +17,7 @@ namespace GALRAREN.Library.Core.DynamicTable
                 return;
             }
             SQLHelper helper = new SQLHelper("TestDynamicTable", false);
-            int result = helper.ExecuteNonQuery(sql, System.Data.CommandType.Text);
+            helper.ExecuteNonQuery(sql, System.Data.CommandType.Text);
 
         }
         public static DynamicTableInfo GetTableStructure(string tableName)
@@ -26,8 +26,7 @@ namespace GALRAREN.Library.Core.DynamicTable
             SqlParameter[] paras = new SqlParameter[] { new SqlParameter("@tableName", tableName.ToString()) };
             SQLHelper helper = new SQLHelper("TestDynamicTable", false);
             DataTable dt = helper.ExecuteQuery(sql, paras, System.Data.CommandType.Text);
-            DynamicTableInfo dynamicTableInfo = TableToDynamicTableInfo(dt);
-            return dynamicTableInfo;
+            return TableToDynamicTableInfo(dt);
         }
 
         private static string CreateSql(DynamicTableInfo dynamicTableInfo)

@@ -83,8 +83,7 @@ namespace GALRAREN.Library.Core.Memcache
                 stream.Flush(); //清空stream
                 stream.Close(); //关闭它
 
-                string strvalue = Convert.ToBase64String(bytearrayobj);//将byte[]转换为base64字符串
-                return strvalue;
+                return Convert.ToBase64String(bytearrayobj);//将byte[]转换为base64字符串
 
             }
             catch (Exception ex)
