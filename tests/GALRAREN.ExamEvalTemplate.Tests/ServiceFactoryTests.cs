@@ -1,7 +1,9 @@
 using System;
 using System.Linq;
+using System.Net;
 using System.Runtime.Remoting.Messaging;
 using System.ServiceModel;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using GALRAREN.ExamEvalTemplate.BLL;
@@ -55,12 +57,31 @@ namespace GALRAREN.ExamEvalTemplate.Tests
         }
 
         [Fact]
-        public void AFaultInTheServiceSurfacesAsTheProxysException()
+        public void FailedCallsSurfaceAsTheProxysExceptionAndLeaveTheEndpointUsable()
         {
             Exception fault = Assert.Throws<Exception>(() => ServiceFactory.GetExamTemplateService().LoadItem(Guid.NewGuid().ToString()));
             Assert.StartsWith("WCFExceptionFaultException", fault.Message);
             Assert.IsAssignableFrom<FaultException>(fault.InnerException);
+            Assert.Equal("远程模板", ServiceFactory.GetExamTemplateService().LoadItem(templateId).TemplateName);
             Assert.Throws<ArgumentNullException>(() => ServiceFactory.Create<IExamTemplateService>(""));
+
+            // an answer that is no service message: its error, none of the four WCF kinds, is not lost
+            using (HttpListener listener = new HttpListener())
+            {
+                listener.Prefixes.Add("http://127.0.0.1:8735/NotAService/");
+                listener.Start();
+                Task.Run(() =>
+                {
+                    HttpListenerResponse response = listener.GetContext().Response;
+                    response.ContentType = "application/soap+xml; charset=utf-8";
+                    byte[] body = Encoding.UTF8.GetBytes("<?xml version=\"1.0\"?><status>ok</status>");
+                    response.OutputStream.Write(body, 0, body.Length);
+                    response.Close();
+                });
+                Exception error = Assert.Throws<Exception>(() => ServiceFactory.GetServiceBusiness("NotAService").LoadItem(templateId));
+                Assert.StartsWith("WCF出现异常", error.Message);
+                Assert.NotNull(error.InnerException);
+            }
         }
 
         [Fact]

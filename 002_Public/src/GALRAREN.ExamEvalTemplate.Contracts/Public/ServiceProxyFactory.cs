@@ -103,6 +103,7 @@ namespace GALRAREN.ExamEvalTemplate.Contracts
                     faultExceptionMessage = "WCFExpetion" + "TimeoutException" + "连接超时，请检查网络是否正常！";
                     throw new Exception(string.Format("{0}:\n{1}", faultExceptionMessage, exception.InnerException.Message), exception.InnerException);
                 }
+                throw new Exception(string.Format("WCF出现异常:\n{0}", exception.InnerException.Message), exception.InnerException);
             }
             catch (Exception exception)
             {
@@ -110,6 +111,11 @@ namespace GALRAREN.ExamEvalTemplate.Contracts
             }
             finally
             {
+                //调用失败后通道仍打开时先关闭：Mono 中 Abort 打开的通道会释放共用的通道工厂，此后该终结点的调用都会失败
+                if (((ICommunicationObject)transparentProxy).State == CommunicationState.Opened)
+                {
+                    ((ICommunicationObject)transparentProxy).Close();
+                }
                 ((ICommunicationObject)transparentProxy).Abort();
             }
             return message;
