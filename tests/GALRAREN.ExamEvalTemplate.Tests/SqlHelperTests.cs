@@ -109,6 +109,9 @@ namespace GALRAREN.ExamEvalTemplate.Tests
             Assert.Equal("O'Brien", rows[1].RowInfo["Name"]);
             Assert.Equal("引号'测试", rows[1].RowInfo["Remark"]);
             Assert.Empty(DynamicTableInfoManager.GetTableStructure("NoSuchTable").FieldInfos);
+            // a column with no character length (integer key, date) reads as length 0
+            string keyed = NewTable("Id int, Name nvarchar(50), AddTime datetime");
+            Assert.Equal(new[] { "AddTime:0", "Id:0", "Name:50" }, DynamicTableInfoManager.GetTableStructure(keyed).FieldInfos.Select(f => f.Name + ":" + f.Length).OrderBy(s => s).ToArray());
         }
     }
 }

@@ -63,7 +63,7 @@ namespace GALRAREN.Library.Core.DynamicTable
                 {
                     DynamicFieldInfo fieldInfo = new DynamicFieldInfo();
                     fieldInfo.Name = dt.Rows[i]["column_name"].ToString();
-                    fieldInfo.Length = int.Parse(dt.Rows[i]["character_maximum_length"].ToString());
+                    fieldInfo.Length = dt.Rows[i].IsNull("character_maximum_length") ? 0 : int.Parse(dt.Rows[i]["character_maximum_length"].ToString());  //非字符列没有长度
                     dynamicTableInfo.FieldInfos.Add(fieldInfo);
                 }
             }
