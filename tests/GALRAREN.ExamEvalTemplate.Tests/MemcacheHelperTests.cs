@@ -58,6 +58,7 @@ namespace GALRAREN.ExamEvalTemplate.Tests
             IDictionary<string, object> both = MemcacheHelper.Get(new[] { a, b });
             Assert.Equal("second", both[a]);
             Assert.Equal(42, both[b]);
+            Assert.Equal(2, MemcacheHelper.Get(new[] { a, b, a }).Count);
             Assert.True(MemcacheHelper.TryGet(b));
             Assert.True(MemcacheHelper.Remove(b));
             Assert.False(MemcacheHelper.TryGet(b));

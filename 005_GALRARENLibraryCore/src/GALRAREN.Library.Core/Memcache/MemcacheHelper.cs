@@ -256,7 +256,7 @@ namespace GALRAREN.Library.Core.Memcache
             for (int i = 0; i < keyList.Count(); i++)
             {
                 values.Add(mc.Get(keyList[i]));
-                dic.Add(keyList[i], values[i]);
+                dic[keyList[i]] = values[i];
             }
             return dic;
 
