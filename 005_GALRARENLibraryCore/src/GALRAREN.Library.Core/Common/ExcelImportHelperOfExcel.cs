@@ -264,9 +264,9 @@ namespace GALRAREN.Library.Core.Common
                             {
                                 entityThirdTable.dicDefaultField = new Dictionary<string, string>();
                                 entityThirdTable.dicField = new Dictionary<string, string>();
-                                for (int m = 0; m < nodeThrdColumns.ChildNodes.Count; m++)
+                                for (int m = 0; m < nodeThrdColumns.SelectNodes("*").Count; m++)
                                 {
-                                    XmlNode tempNodeThirdColumn = nodeThrdColumns.ChildNodes[m];
+                                    XmlNode tempNodeThirdColumn = nodeThrdColumns.SelectNodes("*")[m];
                                     if (tempNodeThirdColumn.Attributes["isDefault"] != null && tempNodeThirdColumn.Attributes["isDefault"].Value == "true")
                                     {
                                         string field = tempNodeThirdColumn.Attributes["field"].Value;

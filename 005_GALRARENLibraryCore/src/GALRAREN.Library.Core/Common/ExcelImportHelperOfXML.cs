@@ -25,9 +25,9 @@ namespace GALRAREN.Library.Core.Common
             xmlDoc.Load(rootPath);
             XmlElement rootNode = xmlDoc.DocumentElement;
             //sheet遍历
-            for (int i = 0; i < rootNode.ChildNodes.Count; i++)
+            for (int i = 0; i < rootNode.SelectNodes("*").Count; i++)  //只遍历元素，跳过注释
             {
-                XmlNode sheetNode = xmlDoc.SelectSingleNode("/Excel").ChildNodes[i];
+                XmlNode sheetNode = xmlDoc.SelectSingleNode("/Excel").SelectNodes("*")[i];
                 ImportSheetConfigEntity sheetConfig = new ImportSheetConfigEntity();
                 sheetConfig.Name = sheetNode.Attributes["name"] != null ? sheetNode.Attributes["name"].Value : ("Sheet" + (i + 1));
                 sheetConfig.TableName = sheetNode.Attributes["table"] != null ? sheetNode.Attributes["table"].Value : null;
@@ -183,9 +183,9 @@ namespace GALRAREN.Library.Core.Common
                         {
                             thirdTable.dicDefaultField = new Dictionary<string, string>();
                             thirdTable.dicField = new Dictionary<string, string>();
-                            for (int a = 0; a < thridColumnNode.ChildNodes.Count; a++)
+                            for (int a = 0; a < thridColumnNode.SelectNodes("*").Count; a++)
                             {
-                                XmlNode thirdColu = thridColumnNode.ChildNodes[a];
+                                XmlNode thirdColu = thridColumnNode.SelectNodes("*")[a];
                                 if (thirdColu.Attributes["isDefault"] != null && thirdColu.Attributes["isDefault"].Value == "true")
                                 {
                                     string field = thirdColu.Attributes["field"].Value;
