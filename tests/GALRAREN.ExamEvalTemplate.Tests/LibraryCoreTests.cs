@@ -36,6 +36,13 @@ namespace GALRAREN.ExamEvalTemplate.Tests
             Assert.Equal("[{\"Name\":\"张三\",\"Score\":\"90\"},{\"Name\":\"Li\",\"Score\":\"75\"}]", ToJson.DataSetToCommonJson(ds));
             Assert.Equal("{\"total\":0,\"rows\":[]}", ToJson.DataTableToEasyUIJson(Scores().Clone()));
 
+            // several tables: an array of the tables' JSON
+            DataTable empty = Scores().Clone();
+            empty.TableName = "Empty";
+            ds.Tables.Add(empty);
+            Assert.Equal("[{\"total\":2,\"rows\":[{\"Name\":\"张三\",\"Score\":\"90\"},{\"Name\":\"Li\",\"Score\":\"75\"}]},{\"total\":0,\"rows\":[]}]", ToJson.DataSetToEasyUIJson(ds));
+            Assert.Equal("[[{\"Name\":\"张三\",\"Score\":\"90\"},{\"Name\":\"Li\",\"Score\":\"75\"}],[]]", ToJson.DataSetToCommonJson(ds));
+
             DataTable text = new DataTable();
             text.Columns.Add("Remark");
             text.Rows.Add("He said \"hi\"\\\n");

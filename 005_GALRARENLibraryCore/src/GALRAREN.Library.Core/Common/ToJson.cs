@@ -23,9 +23,10 @@ namespace GALRAREN.Library.Core.Common
             StringBuilder json = new StringBuilder();
             foreach (DataTable dt in ds.Tables)
             {
+                json.Append(json.Length > 0 ? "," : "");
                 json.Append(DataTableToEasyUIJson(dt));
             }
-            return json.ToString();
+            return ds.Tables.Count > 1 ? "[" + json + "]" : json.ToString();  //多个表时为各表Json的数组
         }
         #endregion
 
@@ -40,9 +41,10 @@ namespace GALRAREN.Library.Core.Common
             StringBuilder json = new StringBuilder();
             foreach (DataTable dt in ds.Tables)
             {
+                json.Append(json.Length > 0 ? "," : "");
                 json.Append(DataTableToCommonJson(dt));
             }
-            return json.ToString();
+            return ds.Tables.Count > 1 ? "[" + json + "]" : json.ToString();  //多个表时为各表Json的数组
         }
         #endregion
 
